@@ -1,0 +1,22 @@
+using UnityEngine;
+
+
+
+public class StartCachingAd : MonoBehaviour
+{
+
+    void Start()
+    {
+        // Caches an interstitial on start, so one may be ready when AdStarter wants it.
+        if (ShouldShowAd())
+        {
+			ElsaRex.Ads.AdData ads = ElsaRex.Ads.Ads.native.interstitial;
+			ads.Cache();
+        }
+    }
+
+    private bool ShouldShowAd()
+    {
+		return true;
+    }
+}
