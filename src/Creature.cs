@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Physics creature that dies on danger triggers or when leaving the level mask, and can be
@@ -227,12 +226,12 @@ public class Creature : Pauseable
         return hasDied;
     }
 
-    public bool IsGrounded(Vector2 offsetPos, float distance = -1)
+    public bool IsGrounded(Vector2 offsetPos = default(Vector2), float distance = -1)
     {
         return GetGroundHit(offsetPos, distance);
     }
 
-    public RaycastHit2D GetGroundHit(Vector2 offsetPos, float distance = -1)
+    public RaycastHit2D GetGroundHit(Vector2 offsetPos = default(Vector2), float distance = -1)
     {
         // Passing -1 means the default distance, checkOffset.
         if (distance.Equals(-1))
@@ -247,7 +246,7 @@ public class Creature : Pauseable
         return Physics2D.Raycast(position + offsetPos, Vector2.down, checkDistance, _danger).collider != null;
     }
 
-    public static Creature GetClosestCreature(Vector2 pos, GameObject exludeGameobject, bool exludeDeadCreatures)
+    public static Creature GetClosestCreature(Vector2 pos, GameObject exludeGameobject, bool exludeDeadCreatures = true)
     {
         float minDist = float.MaxValue;
         Creature closestCreature = null;

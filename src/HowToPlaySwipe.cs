@@ -1,5 +1,4 @@
 using UnityEngine;
-using SwipeAndStrike;
 
 /// <summary>
 /// Tutorial step that completes after the player has moved a set number of times; each move replays

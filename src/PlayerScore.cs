@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using ElsaRex.Tracking;
-using ElsaRex.HighscoreV2;
 
 public class PlayerScore : StateControllerConnection
 {

@@ -1,0 +1,86 @@
+// Stand-in for the Unity engine: AudioSource, a sound player (state only; no output).
+namespace UnityEngine
+{
+	/// <summary>
+	/// Plays its clip silently: isPlaying is true from Play until the clip's length has passed
+	/// (for ever when looping) or Stop. playOnAwake plays on enable.
+	/// </summary>
+	public sealed class AudioSource : Behaviour
+	{
+		private bool _playing;
+		private bool _paused;
+		private double _startTime;
+
+		public AudioClip clip { get; set; }
+		public float volume { get; set; } = 1f;
+		public float pitch { get; set; } = 1f;
+		public bool mute { get; set; }
+		public bool loop { get; set; }
+		public bool playOnAwake { get; set; } = true;
+		public bool ignoreListenerPause { get; set; }
+
+		public float time
+		{
+			get { return _playing ? (float)(Time.timeExact - _startTime) : 0f; }
+			set { _startTime = Time.timeExact - value; }
+		}
+
+		public bool isPlaying
+		{
+			get
+			{
+				if (_playing && !_paused && !loop && (clip == null || Time.timeExact - _startTime >= clip.length / Mathf.Abs(pitch == 0f ? 1f : pitch)))
+				{
+					_playing = false;
+				}
+				return _playing && !_paused;
+			}
+		}
+
+		public void Play()
+		{
+			if (clip == null)
+			{
+				return;
+			}
+			_playing = true;
+			_paused = false;
+			_startTime = Time.timeExact;
+		}
+
+		public void Play(ulong delay) { Play(); }
+		public void PlayDelayed(float delay) { Play(); }
+
+		public void Stop()
+		{
+			_playing = false;
+			_paused = false;
+		}
+
+		public void Pause() { _paused = true; }
+		public void UnPause() { _paused = false; }
+
+		/// <summary>A one-shot sound: nothing to track.</summary>
+		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { }
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
+
+		internal override void EngineEnable()
+		{
+			if (playOnAwake)
+			{
+				Play();
+			}
+		}
+
+		internal override void EngineDisable() { Stop(); }
+
+		internal override void OnCloned()
+		{
+			base.OnCloned();
+			_playing = _paused = false;
+		}
+	}
+}

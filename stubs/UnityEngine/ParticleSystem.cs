@@ -1,0 +1,153 @@
+// Stand-in for the Unity engine: ParticleSystem, a particle effect (play state only; no particles).
+namespace UnityEngine
+{
+	/// <summary>
+	/// A particle effect without particles: Play/Stop and isPlaying (a non-looping system stops
+	/// after its duration), and the main module's settings. playOnAwake plays on enable.
+	/// </summary>
+	public sealed class ParticleSystem : Component
+	{
+		private bool _playing;
+		private bool _paused;
+		private double _startTime;
+		private MinMaxGradient _startColor = new MinMaxGradient(Color.white);
+		private float _duration = 5f;
+		private bool _loop = true;
+		private bool _playOnAwake = true;
+		private float _simulationSpeed = 1f;
+
+		public bool isPlaying
+		{
+			get
+			{
+				if (_playing && !_loop && Time.timeExact - _startTime >= _duration / (_simulationSpeed == 0f ? 1f : _simulationSpeed))
+				{
+					_playing = false;
+				}
+				return _playing && !_paused;
+			}
+		}
+
+		public bool isPaused { get { return _paused; } }
+		public bool isStopped { get { return !isPlaying && !_paused; } }
+		public bool isEmitting { get { return isPlaying; } }
+		public int particleCount { get { return 0; } }
+		public float time { get { return _playing ? (float)(Time.timeExact - _startTime) : 0f; } }
+
+		public MainModule main { get { return new MainModule(this); } }
+
+		public void Play() { Play(true); }
+
+		public void Play(bool withChildren)
+		{
+			foreach (ParticleSystem ps in Systems(withChildren))
+			{
+				if (!ps._playing)
+				{
+					ps._startTime = Time.timeExact;
+				}
+				ps._playing = true;
+				ps._paused = false;
+			}
+		}
+
+		public void Stop() { Stop(true); }
+
+		public void Stop(bool withChildren)
+		{
+			foreach (ParticleSystem ps in Systems(withChildren))
+			{
+				ps._playing = false;
+				ps._paused = false;
+			}
+		}
+
+		public void Pause() { Pause(true); }
+
+		public void Pause(bool withChildren)
+		{
+			foreach (ParticleSystem ps in Systems(withChildren))
+			{
+				ps._paused = ps._playing;
+			}
+		}
+
+		public void Clear() { }
+		public void Clear(bool withChildren) { }
+		public void Emit(int count) { }
+		public void Simulate(float t) { }
+
+		private ParticleSystem[] Systems(bool withChildren)
+		{
+			return withChildren && go != null ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this };
+		}
+
+		internal override void EngineEnable()
+		{
+			if (_playOnAwake)
+			{
+				Play(false);
+			}
+		}
+
+		internal override void OnCloned()
+		{
+			base.OnCloned();
+			_playing = _paused = false;
+		}
+
+		/// <summary>The main settings; a struct whose setters write through to the system, as in Unity.</summary>
+		public struct MainModule
+		{
+			private readonly ParticleSystem _system;
+
+			internal MainModule(ParticleSystem system) { _system = system; }
+
+			public MinMaxGradient startColor
+			{
+				get { return _system._startColor; }
+				set { _system._startColor = value; }
+			}
+
+			public float duration
+			{
+				get { return _system._duration; }
+				set { _system._duration = value; }
+			}
+
+			public bool loop
+			{
+				get { return _system._loop; }
+				set { _system._loop = value; }
+			}
+
+			public bool playOnAwake
+			{
+				get { return _system._playOnAwake; }
+				set { _system._playOnAwake = value; }
+			}
+
+			public float simulationSpeed
+			{
+				get { return _system._simulationSpeed; }
+				set { _system._simulationSpeed = value; }
+			}
+		}
+
+		/// <summary>A colour setting (only the constant colour form here).</summary>
+		public struct MinMaxGradient
+		{
+			public Color color { get; set; }
+			public Color colorMin { get; set; }
+			public Color colorMax { get; set; }
+
+			public MinMaxGradient(Color color) : this()
+			{
+				this.color = color;
+				colorMin = colorMax = color;
+			}
+
+			public static implicit operator MinMaxGradient(Color color) { return new MinMaxGradient(color); }
+		}
+	}
+}

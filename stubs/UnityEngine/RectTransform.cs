@@ -1,0 +1,26 @@
+// Stand-in for the Unity engine: RectTransform, the Transform of UI objects (plain values, no layout).
+namespace UnityEngine
+{
+	/// <summary>
+	/// A Transform with a size. No layout engine: anchoredPosition is the local x and y, and rect is
+	/// the sizeDelta around the pivot, as Unity gives when the anchors meet at one point.
+	/// </summary>
+	public sealed class RectTransform : Transform
+	{
+		public Vector2 sizeDelta { get; set; }
+		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+
+		public Vector2 anchoredPosition
+		{
+			get { return new Vector2(localPositionField.x, localPositionField.y); }
+			set { localPositionField = new Vector3(value.x, value.y, localPositionField.z); }
+		}
+
+		public Rect rect
+		{
+			get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
+		}
+	}
+}

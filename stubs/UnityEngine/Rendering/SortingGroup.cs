@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine: SortingGroup, draw order for a group of renderers (state only).
+namespace UnityEngine.Rendering
+{
+	public sealed class SortingGroup : Behaviour
+	{
+		public string sortingLayerName { get; set; } = "Default";
+		public int sortingLayerID { get; set; }
+		public int sortingOrder { get; set; }
+	}
+}

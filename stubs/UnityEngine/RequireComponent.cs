@@ -1,0 +1,27 @@
+// Stand-in for the Unity engine: RequireComponent, components AddComponent adds first.
+using System;
+
+namespace UnityEngine
+{
+	/// <summary>AddComponent of a class with this attribute first adds the required components if missing.</summary>
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		public Type m_Type0;
+		public Type m_Type1;
+		public Type m_Type2;
+
+		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+
+		public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent)
+		{
+			m_Type1 = requiredComponent2;
+		}
+
+		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
+			: this(requiredComponent, requiredComponent2)
+		{
+			m_Type2 = requiredComponent3;
+		}
+	}
+}

@@ -1,0 +1,43 @@
+// Stand-in for the Unity engine: Scene, a handle to the loaded scene.
+using System.Collections.Generic;
+
+namespace UnityEngine.SceneManagement
+{
+	/// <summary>The loaded scene: its name and build index (the Host's registration order).</summary>
+	public struct Scene
+	{
+		private readonly string _name;
+		private readonly int _buildIndex;
+
+		internal Scene(string name, int buildIndex)
+		{
+			_name = name;
+			_buildIndex = buildIndex;
+		}
+
+		public string name { get { return _name; } }
+		public int buildIndex { get { return _buildIndex; } }
+		public bool isLoaded { get { return _name != null && SceneManager.active._name == _name; } }
+
+		public bool IsValid() { return _name != null; }
+
+		/// <summary>The scene's root objects (those kept by DontDestroyOnLoad included).</summary>
+		public GameObject[] GetRootGameObjects()
+		{
+			var roots = new List<GameObject>();
+			foreach (GameObject go in Engine.objects)
+			{
+				if (!go.destroyed && go.transform.parent == null)
+				{
+					roots.Add(go);
+				}
+			}
+			return roots.ToArray();
+		}
+
+		public static bool operator ==(Scene a, Scene b) { return a._name == b._name; }
+		public static bool operator !=(Scene a, Scene b) { return a._name != b._name; }
+		public override bool Equals(object other) { return other is Scene s && s == this; }
+		public override int GetHashCode() { return _name == null ? 0 : _name.GetHashCode(); }
+	}
+}

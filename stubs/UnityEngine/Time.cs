@@ -1,0 +1,62 @@
+// Stand-in for the Unity engine: Time, the frame clock the Host advances.
+namespace UnityEngine
+{
+	/// <summary>
+	/// Frame clock: each Host frame adds deltaTime (1/60 s times timeScale). Inside a fixed step
+	/// deltaTime is fixedDeltaTime and time is fixedTime, as in Unity.
+	/// </summary>
+	public static class Time
+	{
+		internal static double timeExact;
+		private static double s_fixedTime;
+		private static double s_unscaledTime;
+		private static double s_levelLoadTime;
+		private static float s_deltaTime;
+		private static float s_unscaledDeltaTime;
+		private static bool s_inFixedStep;
+
+		public static float timeScale { get; set; } = 1f;
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float maximumDeltaTime { get; set; } = 1f / 3f;
+		public static int frameCount { get; private set; }
+
+		public static float deltaTime { get { return s_inFixedStep ? fixedDeltaTime : s_deltaTime; } }
+		public static float time { get { return (float)(s_inFixedStep ? s_fixedTime : timeExact); } }
+		public static float fixedTime { get { return (float)s_fixedTime; } }
+		public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
+		public static float unscaledTime { get { return (float)s_unscaledTime; } }
+		public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
+		public static float smoothDeltaTime { get { return deltaTime; } }
+		public static float timeSinceLevelLoad { get { return (float)(timeExact - s_levelLoadTime); } }
+		public static bool inFixedTimeStep { get { return s_inFixedStep; } }
+
+		internal static void BeginFrame(float unscaledDelta)
+		{
+			frameCount++;
+			s_unscaledDeltaTime = unscaledDelta;
+			s_deltaTime = unscaledDelta * timeScale;
+			s_unscaledTime += unscaledDelta;
+			timeExact += s_deltaTime;
+		}
+
+		internal static void BeginFixedStep()
+		{
+			s_inFixedStep = true;
+			s_fixedTime += fixedDeltaTime;
+		}
+
+		internal static void EndFixedStep() { s_inFixedStep = false; }
+
+		internal static void LevelLoaded() { s_levelLoadTime = timeExact; }
+
+		internal static void Reset()
+		{
+			timeExact = s_fixedTime = s_unscaledTime = s_levelLoadTime = 0;
+			s_deltaTime = s_unscaledDeltaTime = 0f;
+			s_inFixedStep = false;
+			frameCount = 0;
+			timeScale = 1f;
+			fixedDeltaTime = 0.02f;
+		}
+	}
+}

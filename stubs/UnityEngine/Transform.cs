@@ -1,0 +1,274 @@
+// Stand-in for the Unity engine: Transform, position, rotation and scale in a hierarchy.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	/// <summary>
+	/// Local position, rotation and scale, composed through the parents into world values
+	/// (a point p of this transform is at parent.TransformPoint(localPosition + localRotation * (localScale * p))).
+	/// </summary>
+	public class Transform : Component, IEnumerable
+	{
+		internal Vector3 localPositionField = Vector3.zero;
+		internal Quaternion localRotationField = Quaternion.identity;
+		internal Vector3 localScaleField = Vector3.one;
+		internal Transform parentField;
+		internal List<Transform> children = new List<Transform>();
+
+		/// <summary>Takes the place of another transform (RectTransform replacing the Transform).</summary>
+		internal void TakeOver(Transform old)
+		{
+			localPositionField = old.localPositionField;
+			localRotationField = old.localRotationField;
+			localScaleField = old.localScaleField;
+			parentField = old.parentField;
+			children = old.children;
+			if (parentField != null)
+			{
+				parentField.children[parentField.children.IndexOf(old)] = this;
+			}
+			foreach (Transform child in children)
+			{
+				child.parentField = this;
+			}
+		}
+
+		// ---- Local and world values --------------------------------------------------------------
+
+		public Vector3 localPosition
+		{
+			get { return localPositionField; }
+			set { localPositionField = value; }
+		}
+
+		public Quaternion localRotation
+		{
+			get { return localRotationField; }
+			set { localRotationField = value; }
+		}
+
+		public Vector3 localScale
+		{
+			get { return localScaleField; }
+			set { localScaleField = value; }
+		}
+
+		public Vector3 localEulerAngles
+		{
+			get { return localRotationField.eulerAngles; }
+			set { localRotationField = Quaternion.Euler(value); }
+		}
+
+		public Vector3 position
+		{
+			get { return parentField == null ? localPositionField : parentField.TransformPoint(localPositionField); }
+			set { localPositionField = parentField == null ? value : parentField.InverseTransformPoint(value); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return parentField == null ? localRotationField : parentField.rotation * localRotationField; }
+			set { localRotationField = parentField == null ? value : Quaternion.Inverse(parentField.rotation) * value; }
+		}
+
+		public Vector3 eulerAngles
+		{
+			get { return rotation.eulerAngles; }
+			set { rotation = Quaternion.Euler(value); }
+		}
+
+		public Vector3 lossyScale
+		{
+			get { return parentField == null ? localScaleField : Vector3.Scale(parentField.lossyScale, localScaleField); }
+		}
+
+		public Vector3 right
+		{
+			get { return rotation * Vector3.right; }
+			set { rotation = FromTo(Vector3.right, value); }
+		}
+
+		public Vector3 up
+		{
+			get { return rotation * Vector3.up; }
+			set { rotation = FromTo(Vector3.up, value); }
+		}
+
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
+
+		/// <summary>Rotation about z turning from onto to (the 2D case Unity's setters cover here).</summary>
+		private static Quaternion FromTo(Vector3 from, Vector3 to)
+		{
+			float angle = Mathf.Atan2(to.y, to.x) - Mathf.Atan2(from.y, from.x);
+			return Quaternion.Euler(0f, 0f, angle * Mathf.Rad2Deg);
+		}
+
+		public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
+		{
+			this.position = position;
+			this.rotation = rotation;
+		}
+
+		// ---- Points and directions ---------------------------------------------------------------
+
+		public Vector3 TransformPoint(Vector3 point)
+		{
+			Vector3 p = localPositionField + localRotationField * Vector3.Scale(localScaleField, point);
+			return parentField == null ? p : parentField.TransformPoint(p);
+		}
+
+		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
+
+		public Vector3 InverseTransformPoint(Vector3 position)
+		{
+			Vector3 p = parentField == null ? position : parentField.InverseTransformPoint(position);
+			p = Quaternion.Inverse(localRotationField) * (p - localPositionField);
+			return new Vector3(Divide(p.x, localScaleField.x), Divide(p.y, localScaleField.y), Divide(p.z, localScaleField.z));
+		}
+
+		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
+
+		private static float Divide(float a, float b) { return b == 0f ? 0f : a / b; }
+
+		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
+		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
+		public Vector3 TransformVector(Vector3 vector) { return TransformPoint(vector) - TransformPoint(Vector3.zero); }
+
+		public Vector3 InverseTransformVector(Vector3 vector)
+		{
+			return InverseTransformPoint(vector) - InverseTransformPoint(Vector3.zero);
+		}
+
+		// ---- Movement ----------------------------------------------------------------------------
+
+		/// <summary>Rotates by Euler angles in local space.</summary>
+		public void Rotate(Vector3 eulers) { localRotationField = localRotationField * Quaternion.Euler(eulers); }
+		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
+
+		/// <summary>Moves along local axes.</summary>
+		public void Translate(Vector3 translation) { position += TransformDirection(translation); }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+
+		// ---- Hierarchy ---------------------------------------------------------------------------
+
+		public Transform parent
+		{
+			get { return parentField; }
+			set { SetParent(value, true); }
+		}
+
+		public Transform root
+		{
+			get
+			{
+				Transform t = this;
+				while (t.parentField != null)
+				{
+					t = t.parentField;
+				}
+				return t;
+			}
+		}
+
+		public int childCount { get { return children.Count; } }
+
+		public void SetParent(Transform p) { SetParent(p, true); }
+
+		/// <summary>Re-parents; with worldPositionStays the world position, rotation and scale are kept.</summary>
+		public void SetParent(Transform parent, bool worldPositionStays)
+		{
+			if (parent == parentField)
+			{
+				return;
+			}
+			for (Transform t = parent; t != null; t = t.parentField)
+			{
+				if (t == this)
+				{
+					Debug.LogError("SetParent: a transform cannot be the parent of one of its own parents");
+					return;
+				}
+			}
+			bool wasActive = go.activeInHierarchy;
+			Vector3 worldPosition = position;
+			Quaternion worldRotation = rotation;
+			Vector3 worldScale = lossyScale;
+			parentField?.children.Remove(this);
+			parentField = parent;
+			parentField?.children.Add(this);
+			if (worldPositionStays)
+			{
+				position = worldPosition;
+				rotation = worldRotation;
+				Vector3 ps = parent == null ? Vector3.one : parent.lossyScale;
+				localScaleField = new Vector3(Divide(worldScale.x, ps.x), Divide(worldScale.y, ps.y), Divide(worldScale.z, ps.z));
+			}
+			Engine.ParentChanged(go, wasActive);
+		}
+
+		public Transform GetChild(int index) { return children[index]; }
+
+		/// <summary>The descendant at a path of child names, such as "a/b"; null if none.</summary>
+		public Transform Find(string n)
+		{
+			Transform t = this;
+			foreach (string part in n.Split('/'))
+			{
+				Transform next = null;
+				foreach (Transform child in t.children)
+				{
+					if (child.name == part)
+					{
+						next = child;
+						break;
+					}
+				}
+				if (next == null)
+				{
+					return null;
+				}
+				t = next;
+			}
+			return t;
+		}
+
+		public bool IsChildOf(Transform parent)
+		{
+			for (Transform t = this; t != null; t = t.parentField)
+			{
+				if (t == parent)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public int GetSiblingIndex() { return parentField == null ? 0 : parentField.children.IndexOf(this); }
+
+		public void SetSiblingIndex(int index)
+		{
+			if (parentField != null)
+			{
+				List<Transform> siblings = parentField.children;
+				siblings.Remove(this);
+				siblings.Insert(Mathf.Clamp(index, 0, siblings.Count), this);
+			}
+		}
+
+		public void SetAsFirstSibling() { SetSiblingIndex(0); }
+		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+
+		public void DetachChildren()
+		{
+			foreach (Transform child in children.ToArray())
+			{
+				child.SetParent(null, true);
+			}
+		}
+
+		/// <summary>Enumerates the direct children.</summary>
+		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
+	}
+}

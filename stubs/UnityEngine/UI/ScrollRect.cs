@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine: UI ScrollRect, a scrolled view (no layout, no dragging of its own).
+
+namespace UnityEngine.UI {
+
+	/// <summary>A scroll view. Without a layout engine the scroll positions are stored as set.</summary>
+	[RequireComponent(typeof(RectTransform))]
+	public class ScrollRect : MonoBehaviour {
+
+		/// <summary>The scrolled content.</summary>
+		public RectTransform content { get; set; }
+
+		/// <summary>Vertical scroll position: 0 bottom, 1 top.</summary>
+		public float verticalNormalizedPosition { get; set; }
+
+		/// <summary>Horizontal scroll position: 0 left, 1 right.</summary>
+		public float horizontalNormalizedPosition { get; set; }
+
+		/// <summary>Stops scrolling inertia; nothing scrolls by itself here, so there is nothing to stop.</summary>
+		public void StopMovement() {
+		}
+	}
+}
