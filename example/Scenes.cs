@@ -8,7 +8,7 @@ public static class Scenes
 	public static void Register()
 	{
 		Assets.Make();
-		Host.RegisterScene("Menu", MenuScene.Build);
+		Host.RegisterScene("Menu", () => { MenuScene.Build(); MenuCharacters.Build(); MenuAds.Build(); });
 		Host.RegisterScene("Intro", IntroScene.BuildSingleTouch);
 		Host.RegisterScene("IntroPad", IntroScene.BuildPad);
 		Host.RegisterScene("IntroVersus", IntroScene.BuildVersus);
