@@ -107,7 +107,8 @@ namespace UnityEngine
 			{
 				if (!c.destroyed)
 				{
-					map[c] = RuntimeHelpers.GetUninitializedObject(c.GetType());
+					// Scripts are constructed, as Unity does, so their delegate fields keep their initial values.
+					map[c] = c is MonoBehaviour ? Activator.CreateInstance(c.GetType(), true) : RuntimeHelpers.GetUninitializedObject(c.GetType());
 					order.Add(c);
 				}
 			}
@@ -122,7 +123,12 @@ namespace UnityEngine
 			foreach (FieldInfo f in Fields(from.GetType()))
 			{
 				object value = f.GetValue(from);
-				f.SetValue(to, value is Delegate ? null : Value(value, map));
+				if (value is Delegate)
+				{
+					// Delegates are not serialized: the clone keeps what its constructor gave it.
+					continue;
+				}
+				f.SetValue(to, Value(value, map));
 			}
 			if (to is GameObject go)
 			{
@@ -132,7 +138,9 @@ namespace UnityEngine
 
 		private static object Copy(object from, Dictionary<object, object> map)
 		{
-			object to = RuntimeHelpers.GetUninitializedObject(from.GetType());
+			Type type = from.GetType();
+			object to = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+				? Activator.CreateInstance(type, true) : RuntimeHelpers.GetUninitializedObject(type);
 			map[from] = to;
 			CopyFields(from, to, map);
 			return to;
