@@ -103,7 +103,13 @@ public static class Commands
 				lines.Add("score " + player.name + " " + player.scoreItem.GetScore());
 			}
 		}
+		foreach (Controls controls in UnityEngine.Object.FindObjectsOfType<Controls>())
+		{
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "aim {0} {1:0}", controls.name, Mathf.Repeat(controls.GetAngle(), 360f)));
+		}
 		lines.Add("currency " + Assets.currency.GetAmount() + ", xp " + Assets.xp.XP);
+		lines.Add("settings muted " + SoundManager.script.GetIsMuted() + ", quality " + QualitySettings.names[QualityManager.script.Level] +
+			", controls " + Assets.controls.GetActiveControlType().id);
 		return string.Join(Environment.NewLine, lines);
 	}
 

@@ -46,6 +46,12 @@ public class MainMenu : MonoBehaviour {
 
 	private void Start () {
 		_logo.Done += OnLogoDone;
+		foreach (SceneLoader loader in _buttonsThatShouldRedirectToControlsIntro) {
+			loader.GetComponent<ButtonBase>().OnClickAllowed += OnButtonClick;
+		}
+		foreach (SceneLoader loader in _buttonsThatShouldRedirectToControlsVersusIntro) {
+			loader.GetComponent<ButtonBase>().OnClickAllowed += OnButtonClick;
+		}
 	}
 
 	private void OnButtonClick(ButtonBase button) {

@@ -11,9 +11,15 @@ public class StaticInstance<T> : MonoBehaviour where T : MonoBehaviour
     {
         get
         {
-            // Looked up again once the cached one is destroyed, so it never outlives its scene.
+            // Looked up again once the cached one is destroyed. A destroyed one is kept (it compares
+            // equal to null) until another is found, so handlers unhooking while its scene unloads
+            // still reach it.
             if (_script == null)
-                _script = FindObjectOfType<T>();
+            {
+                T found = FindObjectOfType<T>();
+                if (found != null)
+                    _script = found;
+            }
             return _script;
         }
     }
