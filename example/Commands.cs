@@ -108,6 +108,16 @@ public static class Commands
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "aim {0} {1:0}", controls.name, Mathf.Repeat(controls.GetAngle(), 360f)));
 		}
 		lines.Add("currency " + Assets.currency.GetAmount() + ", xp " + Assets.xp.XP);
+		if (ElsaRex.Ads.Ads.HasInstance())
+		{
+			lines.Add("ads interstitial " + ElsaRex.Ads.Ads.native.interstitial.GetStatus() + ", rewarded " +
+				ElsaRex.Ads.Ads.native.rewarded.GetStatus() + ", sound " + AudioListener.volume);
+		}
+		foreach (MovementTest mover in UnityEngine.Object.FindObjectsOfType<MovementTest>())
+		{
+			Vector2 pos = mover.transform.position;
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "mover {0} at ({1:0.00}, {2:0.00})", mover.name, pos.x, pos.y));
+		}
 		lines.Add("settings muted " + SoundManager.script.GetIsMuted() + ", quality " + QualitySettings.names[QualityManager.script.Level] +
 			", controls " + Assets.controls.GetActiveControlType().id);
 		return string.Join(Environment.NewLine, lines);
