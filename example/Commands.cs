@@ -118,6 +118,9 @@ public static class Commands
 			Vector2 pos = mover.transform.position;
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "mover {0} at ({1:0.00}, {2:0.00})", mover.name, pos.x, pos.y));
 		}
+		Skin newPart = Assets.skins.GetNewPart();
+		lines.Add("skin " + Assets.skins.ActiveSkin.name + ", new " + (newPart != null ? newPart.name : "-") + ", overlays " +
+			string.Join(" ", UnityEngine.Object.FindObjectsOfType<Overlay>().Select(o => o.name)));
 		lines.Add("settings muted " + SoundManager.script.GetIsMuted() + ", quality " + QualitySettings.names[QualityManager.script.Level] +
 			", controls " + Assets.controls.GetActiveControlType().id);
 		return string.Join(Environment.NewLine, lines);

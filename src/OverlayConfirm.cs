@@ -57,6 +57,7 @@ public class OverlayConfirm : Overlay {
 		// With no animations the counter starts at 0 and never drops, so Confirm never fires.
 		_animationsDone = _confirmAnimations.Length;
 		foreach(PurchaseAnimation anim in _confirmAnimations) {
+			anim.Done -= OnAnimationDone;
 			anim.Done += OnAnimationDone;
 			anim.Play();
 		}
