@@ -107,6 +107,12 @@ public static class Commands
 		{
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "aim {0} {1:0}", controls.name, Mathf.Repeat(controls.GetAngle(), 360f)));
 		}
+		RulesIsland island = UnityEngine.Object.FindObjectOfType<RulesIsland>();
+		if (island != null)
+		{
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "island progress {0:0.00}, highscore {1}{2}", island.GetEndlessProgress(),
+				PlayerPrefs.GetFloat("highscore_" + SceneManager.GetActiveScene().name, 0f), island.IsNewHighscore() ? " (new)" : ""));
+		}
 		lines.Add("currency " + Assets.currency.GetAmount() + ", xp " + Assets.xp.XP);
 		if (ElsaRex.Ads.Ads.HasInstance())
 		{
