@@ -24,7 +24,6 @@ public static class ArenaScene
 		Block("Rock", 48f, -5f, 2f, 20f, Ground);
 		AddWater();
 
-		PlayerParts();
 		Make.Add<SpawnControls>(Make.Object("SpawnControls"), "_settings", Assets.settings);
 		Make.Add<PlayerController>(Make.Object("PlayerController"), "_skins", Assets.skins);
 
@@ -318,25 +317,6 @@ public static class ArenaScene
 			"_content", content, "_text", Make.Add<Text>(Make.Object("Text", content.transform)),
 			"_icon", Make.Add<Image>(Make.Object("Icon", content.transform)),
 			"_background", Make.Add<Image>(Make.Object("Background", content.transform)).rectTransform);
-	}
-
-	/// <summary>
-	/// Stopgap until Prefabs.Player has them (asked for in the report): the player prefab's
-	/// Collector, PowerupInstantiator and PoisonReceiver, added to each skin's prefab once.
-	/// </summary>
-	private static void PlayerParts()
-	{
-		foreach (OddmanSkin skin in Assets.skinList)
-		{
-			Player player = skin.playerPrefab;
-			if (player.GetComponent<Collector>() != null)
-			{
-				continue;
-			}
-			Collector collector = player.gameObject.AddComponent<Collector>();
-			Make.Add<PowerupInstantiator>(player.gameObject, "_collector", collector, "_player", player);
-			player.gameObject.AddComponent<PoisonReceiver>();
-		}
 	}
 
 	// ---- Scene parts ------------------------------------------------------------------------

@@ -113,6 +113,7 @@ public static class Commands
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "island progress {0:0.00}, highscore {1}{2}", island.GetEndlessProgress(),
 				PlayerPrefs.GetFloat("highscore_" + SceneManager.GetActiveScene().name, 0f), island.IsNewHighscore() ? " (new)" : ""));
 		}
+		lines.Add("sessions " + Assets.gameData.SessionId);
 		lines.Add("currency " + Assets.currency.GetAmount() + ", xp " + Assets.xp.XP);
 		if (ElsaRex.Ads.Ads.HasInstance())
 		{

@@ -28,8 +28,8 @@ public class GameRules : MonoBehaviour {
     protected virtual void Start() {
         StaticInstance<StateController>.script.ChangeState(StateController.UIState.BEFORE_IN_GAME);
         if(_gameData!=null) {
-            // Counts sessions each time a scene with these rules starts.
-            _gameData.SessionId++;
+            // Counts one session each time a scene with these rules starts: the setter stores value + 1.
+            _gameData.SessionId = _gameData.SessionId;
         }
     }
 
