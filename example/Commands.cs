@@ -67,7 +67,9 @@ public static class Commands
 				Host.Frame();
 				break;
 			case "load":
+				// The scene loads at the end of this frame; the next one is its first.
 				SceneManager.LoadScene(w[1]);
+				Host.Frame();
 				Host.Frame();
 				break;
 			case "state":

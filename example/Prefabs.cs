@@ -120,7 +120,7 @@ public static class Prefabs
 	{
 		LayerMask ground = LayerMask.GetMask("Ground");
 		go.layer = LayerMask.NameToLayer("Creature");
-		Rigidbody2D body = Make.Add<Rigidbody2D>(go, "mass", 2f, "gravityScale", 2f, "drag", 1f, "angularDrag", 2f);
+		Rigidbody2D body = Make.Add<Rigidbody2D>(go, "mass", 2f, "drag", 1f, "angularDrag", 2f);
 		Make.Add<CircleCollider2D>(go, "radius", 0.5f);
 		Make.Clip(go.AddComponent<Animation>(), "Look", 1f, WrapMode.Loop);
 
