@@ -46,7 +46,7 @@ public static class ArenaScene
 		AddEnemy<AIFly>("Fly", -17f, 4f, cross);
 		AddEnemy<AIButterfly>("Butterfly", 2f, 5f, cross);
 		// The elephant hops rightwards into the crate and on into the water, where it drowns.
-		AddEnemy<AIElephant>("Elephant", 17f, 1f, sinkingCross);
+		AddEnemy<AIElephant>("Elephant", 19.5f, 1f, sinkingCross);
 
 		// The kangaroo hops on the spot over a bush: each landing is a bite, the leaves break off.
 		AIKangoroo kangoroo = AddEnemy<AIKangoroo>("Kangoroo", 14f, 1f, cross);
@@ -107,8 +107,8 @@ public static class ArenaScene
 	{
 		Block("Spikes", -21f, 0.25f, 3f, 0.5f, Danger).GetComponent<BoxCollider2D>().isTrigger = true;
 		AddBomb(-10f, 0.5f);
-		AddDestructible(20.5f, 1f);
-		AddBow(3f, 9f);
+		AddDestructible(23.8f, 1f);
+		AddBow(6f, 9f);
 		AddGrass(0.6f, 0.5f);
 		AddGrass(-6f, 0.5f);
 
@@ -232,7 +232,7 @@ public static class ArenaScene
 			GameObject leaf = Make.Object("Leaf" + i, bush.transform, i == 0 ? -0.4f : 0.4f, 0.3f);
 			Make.Add<Rigidbody2D>(leaf);
 			Make.Add<BoxCollider2D>(leaf, "size", new Vector2(0.3f, 0.3f));
-			Make.Add<EatEffectBreakOff>(leaf, "bitesToEatItAllUp", 3);
+			Make.Add<EatEffectBreakOff>(leaf, "bitesToEatItAllUp", 2);
 		}
 		Make.Add<EatEffectDetect>(bush);
 	}

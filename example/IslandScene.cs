@@ -16,7 +16,7 @@ public static class IslandScene
 	private const string SegmentBoss = "Assets/Resources/Islands/Boss.prefab";
 
 	private const float IslandLength = 10f;
-	private const float Gap = 1f;
+	private const float Gap = 3f;
 
 	public static void Build()
 	{

@@ -132,7 +132,7 @@ public class ArenaTests
 		Game.Start("Arena");
 		var coins = Object.FindObjectsOfType<Coin>().ToDictionary(c => c, c => Host.Get<int>(c, "_value"));
 		int deathLoot = coins.Single(c => c.Key.name == "DeathCoin").Value;
-		Game.Type("tap 0.5 0.5", "wait 1.2");
+		Game.Type("tap 0.5 0.5", "wait 1.7");
 		NotificationStat notification = Object.FindObjectOfType<NotificationStat>();
 		Assert.True(Host.Get<GameObject>(notification, "_content").activeSelf);
 		Assert.Equal("coins   +" + Assets.coinsStat.GetAmountWellFormatted(1f), Host.Get<Text>(notification, "_text").text);
@@ -152,7 +152,7 @@ public class ArenaTests
 		Game.Type("wait 1.2");
 		Assert.Equal(3 * value, Assets.currency.GetAmount());
 		Assert.Equal(value.ToString(), Assets.coinsStat.GetAmountWellFormatted(1f));
-		Game.Type("wait 2.2");
+		Game.Type("wait 2.4");
 		Assert.Equal("coins   +" + Assets.coinsStat.GetAmountWellFormatted(3f), Host.Get<Text>(Object.FindObjectOfType<NotificationStat>(), "_text").text);
 	}
 }

@@ -5,17 +5,16 @@ using Xunit;
 
 /// <summary>
 /// Job 12 (island run, bosses and highscore) and job 13 (replay), driven as typed in Island: a tap
-/// to start, two double taps that reach the boss island, one more that meets the bosses, which
-/// knock the player back into the sea.
+/// to start, a double tap aimed up that jumps the first gap, one more that crosses the second onto
+/// the boss island, where the bosses knock the player back into the sea.
 /// </summary>
 public class IslandTests
 {
 	private static readonly string[] Run =
 	{
-		"tap 0.5 0.5", "wait 3",
-		"tap 0.5 0.5", "tap 0.5 0.5", "wait 2.05",
-		"tap 0.5 0.5", "tap 0.5 0.5", "wait 2",
-		"tap 0.5 0.5", "tap 0.5 0.5", "wait 3",
+		"tap 0.5 0.5", "wait 2.95",
+		"tap 0.5 0.5", "tap 0.5 0.5", "wait 2.1",
+		"tap 0.5 0.5", "tap 0.5 0.5", "wait 3.45",
 	};
 
 	[Fact]
