@@ -14,13 +14,12 @@ namespace UnityEngine
 		private float _duration = 5f;
 		private bool _loop = true;
 		private bool _playOnAwake = true;
-		private float _simulationSpeed = 1f;
 
 		public bool isPlaying
 		{
 			get
 			{
-				if (_playing && !_loop && Time.timeExact - _startTime >= _duration / (_simulationSpeed == 0f ? 1f : _simulationSpeed))
+				if (_playing && !_loop && Time.timeExact - _startTime >= _duration)
 				{
 					_playing = false;
 				}
@@ -125,12 +124,6 @@ namespace UnityEngine
 			{
 				get { return _system._playOnAwake; }
 				set { _system._playOnAwake = value; }
-			}
-
-			public float simulationSpeed
-			{
-				get { return _system._simulationSpeed; }
-				set { _system._simulationSpeed = value; }
 			}
 		}
 
