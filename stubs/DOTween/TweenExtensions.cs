@@ -12,15 +12,5 @@ namespace DG.Tweening {
 			}
 			t.active = false;
 		}
-
-		/// <summary>Whether the tween is still running (or waiting its delay): not completed, not killed.</summary>
-		public static bool IsActive(this Tween t) {
-			return t != null && t.active;
-		}
-
-		/// <summary>Whether the tween is playing; tweens cannot be paused here, so the same as IsActive.</summary>
-		public static bool IsPlaying(this Tween t) {
-			return t.IsActive();
-		}
 	}
 }

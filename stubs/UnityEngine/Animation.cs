@@ -16,7 +16,6 @@ namespace UnityEngine
 		private List<AnimationState> _states = new List<AnimationState>();
 
 		public bool playAutomatically { get; set; } = true;
-		public WrapMode wrapMode { get; set; }
 
 		/// <summary>The default clip; setting it also adds it (under its name) if missing.</summary>
 		public AnimationClip clip
@@ -44,8 +43,6 @@ namespace UnityEngine
 
 		public int GetClipCount() { return _states.Count; }
 
-		public AnimationClip GetClip(string name) { return this[name]?.clip; }
-
 		/// <summary>Adds a state playing clip under newName (replacing a state of that name).</summary>
 		public void AddClip(AnimationClip clip, string newName)
 		{
@@ -53,9 +50,6 @@ namespace UnityEngine
 			var state = new AnimationState(clip, newName);
 			if (index >= 0) _states[index] = state; else _states.Add(state);
 		}
-
-		public void RemoveClip(string clipName) { _states.RemoveAll(s => s.name == clipName); }
-		public void RemoveClip(AnimationClip clip) { _states.RemoveAll(s => s.clip == clip); }
 
 		// ---- Playing -----------------------------------------------------------------------------
 
@@ -79,12 +73,6 @@ namespace UnityEngine
 				return false;
 			}
 			return Play(state, mode);
-		}
-
-		/// <summary>Plays without blending (there is no blending here).</summary>
-		public void CrossFade(string animation, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer)
-		{
-			Play(animation, mode);
 		}
 
 		private bool Play(AnimationState state, PlayMode mode)
@@ -113,15 +101,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Stop(string name)
-		{
-			AnimationState state = this[name];
-			if (state != null)
-			{
-				Stop(state);
-			}
-		}
-
 		private static void Stop(AnimationState state)
 		{
 			if (state.enabled || state.time != 0f)
@@ -131,28 +110,6 @@ namespace UnityEngine
 			state.enabled = false;
 			state.time = 0f;
 		}
-
-		public void Rewind()
-		{
-			foreach (AnimationState state in _states)
-			{
-				state.time = 0f;
-				state.version++;
-			}
-		}
-
-		public void Rewind(string name)
-		{
-			AnimationState state = this[name];
-			if (state != null)
-			{
-				state.time = 0f;
-				state.version++;
-			}
-		}
-
-		/// <summary>Nothing to sample: clips carry no curves here.</summary>
-		public void Sample() { }
 
 		/// <summary>The states in the order their clips were added.</summary>
 		public IEnumerator GetEnumerator() { return _states.ToArray().GetEnumerator(); }

@@ -16,22 +16,7 @@ namespace UnityEngine
 			set { _length = value; }
 		}
 
-		public float frameRate { get; set; } = 60f;
 		public WrapMode wrapMode { get; set; } = WrapMode.Once;
-		public bool legacy { get; set; } = true;
-
-		public AnimationEvent[] events
-		{
-			get { return _events.ToArray(); }
-			set
-			{
-				_events.Clear();
-				foreach (AnimationEvent e in value)
-				{
-					AddEvent(e);
-				}
-			}
-		}
 
 		/// <summary>Adds an event, kept in time order.</summary>
 		public void AddEvent(AnimationEvent evt)

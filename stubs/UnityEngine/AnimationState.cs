@@ -18,7 +18,6 @@ namespace UnityEngine
 		public bool enabled { get; set; }
 		public float speed { get; set; } = 1f;
 		public float time { get; set; }
-		public float weight { get; set; } = 1f;
 		public int layer { get; set; }
 		public WrapMode wrapMode { get; set; }
 		public float length { get { return clip != null ? clip.length : 0f; } }

@@ -23,10 +23,6 @@ namespace UnityEngine
 			}
 		}
 
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
-
 		/// <summary>Raised when isDone is first seen true.</summary>
 		public event Action<AsyncOperation> completed;
 	}

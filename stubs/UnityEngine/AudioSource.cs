@@ -14,16 +14,8 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
-		public bool mute { get; set; }
 		public bool loop { get; set; }
 		public bool playOnAwake { get; set; } = true;
-		public bool ignoreListenerPause { get; set; }
-
-		public float time
-		{
-			get { return _playing ? (float)(Time.timeExact - _startTime) : 0f; }
-			set { _startTime = Time.timeExact - value; }
-		}
 
 		public bool isPlaying
 		{
@@ -48,24 +40,11 @@ namespace UnityEngine
 			_startTime = Time.timeExact;
 		}
 
-		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay) { Play(); }
-
 		public void Stop()
 		{
 			_playing = false;
 			_paused = false;
 		}
-
-		public void Pause() { _paused = true; }
-		public void UnPause() { _paused = false; }
-
-		/// <summary>A one-shot sound: nothing to track.</summary>
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 
 		internal override void EngineEnable()
 		{

@@ -7,17 +7,8 @@ namespace UnityEngine
 	/// </summary>
 	public sealed class Camera : Behaviour
 	{
-		public bool orthographic { get; set; } = true;
 		public float orthographicSize { get; set; } = 5f;
-		public float fieldOfView { get; set; } = 60f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; } = Color.black;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 
 		/// <summary>The first enabled camera tagged "MainCamera", else the first enabled camera.</summary>
 		public static Camera main
@@ -41,27 +32,15 @@ namespace UnityEngine
 			}
 		}
 
-		public static Camera[] allCameras { get { return System.Array.FindAll(Object.FindObjectsOfType<Camera>(), c => c.enabled); } }
-
 		/// <summary>Screen pixels (z = distance in front of the camera) to a world point.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
 			return ViewportToWorldPoint(ScreenToViewportPoint(position));
 		}
 
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			return ViewportToScreenPoint(WorldToViewportPoint(position));
-		}
-
 		public Vector3 ScreenToViewportPoint(Vector3 position)
 		{
 			return new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);
-		}
-
-		public Vector3 ViewportToScreenPoint(Vector3 position)
-		{
-			return new Vector3(position.x * Screen.width, position.y * Screen.height, position.z);
 		}
 
 		public Vector3 ViewportToWorldPoint(Vector3 position)

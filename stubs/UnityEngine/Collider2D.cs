@@ -14,12 +14,6 @@ namespace UnityEngine
 		/// <summary>The Rigidbody2D on this GameObject or the nearest parent, or null.</summary>
 		public Rigidbody2D attachedRigidbody { get { return GetComponentInParent<Rigidbody2D>(); } }
 
-		/// <summary>Whether the world point lies inside the collider.</summary>
-		public bool OverlapPoint(Vector2 point) { return GetShape().Contains(point); }
-
-		/// <summary>Whether the two colliders touched at the last physics step.</summary>
-		public bool IsTouching(Collider2D collider) { return Physics2D.IsTouching(this, collider); }
-
 		/// <summary>The shape in world space.</summary>
 		internal abstract Physics2D.Shape GetShape();
 

@@ -27,20 +27,8 @@ namespace UnityEngine
 		public Vector2 relativeVelocity { get; }
 		/// <summary>Contact points; empty for OnCollisionExit2D.</summary>
 		public ContactPoint2D[] contacts { get; }
-		public int contactCount { get { return contacts.Length; } }
-		public bool enabled { get { return true; } }
 
 		/// <summary>As in Unity: the other body's GameObject, or the other collider's when it has no body.</summary>
 		public GameObject gameObject { get { return rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
-		public Transform transform { get { return rigidbody != null ? rigidbody.transform : collider.transform; } }
-
-		public ContactPoint2D GetContact(int index) { return contacts[index]; }
-
-		public int GetContacts(ContactPoint2D[] contacts)
-		{
-			int n = System.Math.Min(contacts.Length, this.contacts.Length);
-			System.Array.Copy(this.contacts, contacts, n);
-			return n;
-		}
 	}
 }

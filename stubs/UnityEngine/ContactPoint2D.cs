@@ -22,8 +22,6 @@ namespace UnityEngine
 		public Collider2D collider { get; }
 		/// <summary>The receiver's collider.</summary>
 		public Collider2D otherCollider { get; }
-		public Rigidbody2D rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-		public Rigidbody2D otherRigidbody { get { return otherCollider != null ? otherCollider.attachedRigidbody : null; } }
 		public Vector2 relativeVelocity { get; }
 	}
 }

@@ -28,14 +28,6 @@ namespace UnityEngine
 			Engine.Register(t);
 		}
 
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type type in components)
-			{
-				AddComponent(type);
-			}
-		}
-
 		internal override void OnCloned()
 		{
 			base.OnCloned();
@@ -44,7 +36,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelfField; } }
 
 		public bool activeInHierarchy
@@ -87,23 +78,11 @@ namespace UnityEngine
 			return null;
 		}
 
-		public bool TryGetComponent<T>(out T component)
-		{
-			component = GetComponent<T>();
-			return component != null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			var found = new List<T>();
 			Collect(found, false);
 			return found.ToArray();
-		}
-
-		public void GetComponents<T>(List<T> results)
-		{
-			results.Clear();
-			Collect(results, false);
 		}
 
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
@@ -131,8 +110,6 @@ namespace UnityEngine
 			T[] all = GetComponentsInParent<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
 		}
-
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
 
 		public T[] GetComponentsInParent<T>(bool includeInactive)
 		{
@@ -171,22 +148,6 @@ namespace UnityEngine
 
 		// ---- Messages ----------------------------------------------------------------------------
 
-		/// <summary>Calls the named method on every enabled MonoBehaviour of this object.</summary>
-		public void SendMessage(string methodName) { Messages.Send(this, methodName); }
-		public void SendMessage(string methodName, object value) { Messages.Send(this, methodName, value); }
-
-		/// <summary>SendMessage on this object and all its descendants.</summary>
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			foreach (Transform t in transform.children.ToArray())
-			{
-				t.go.BroadcastMessage(methodName, parameter);
-			}
-			Messages.Send(this, methodName, parameter);
-		}
-
 		// ---- Find --------------------------------------------------------------------------------
 
 		/// <summary>The first active scene object with this name ("a/b" finds child b of a).</summary>
@@ -218,21 +179,6 @@ namespace UnityEngine
 				}
 			}
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			var found = new List<GameObject>();
-			foreach (GameObject go in Engine.ActiveSceneObjects())
-			{
-				if (go.CompareTag(tag))
-				{
-					found.Add(go);
-				}
-			}
-			return found.ToArray();
 		}
 	}
 }

@@ -54,11 +54,6 @@ namespace UnityEngine
 		/// <summary>Called by SceneManager.LoadScene: the load happens at the end of the frame.</summary>
 		internal static void RequestLoad(string name) { s_pendingScene = name; }
 
-		internal static string SceneName(int buildIndex)
-		{
-			return buildIndex >= 0 && buildIndex < s_sceneOrder.Count ? s_sceneOrder[buildIndex] : null;
-		}
-
 		/// <summary>
 		/// Makes an asset GameObject (a prefab): not in any scene, never gets messages or updates,
 		/// survives scene loads, not found by Find*. OnValidate runs on it after build.

@@ -32,10 +32,7 @@ namespace UnityEngine
 		private static readonly HashSet<KeyCode> s_frameUp = new HashSet<KeyCode>();
 		private static Touch[] s_touches = new Touch[0];
 
-		public static bool touchSupported { get { return true; } }
-		public static bool multiTouchEnabled { get; set; } = true;
 		public static int touchCount { get { return s_touches.Length; } }
-		public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
 		public static Touch GetTouch(int index) { return s_touches[index]; }
 
 		public static Vector3 mousePosition { get; private set; }
@@ -46,8 +43,6 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return s_frameHeld.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_frameDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return s_frameUp.Contains(key); }
-		public static bool anyKey { get { return s_frameHeld.Count > 0; } }
-		public static bool anyKeyDown { get { return s_frameDown.Count > 0; } }
 
 		// ---- Host side ---------------------------------------------------------------------------
 

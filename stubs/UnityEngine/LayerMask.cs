@@ -31,9 +31,6 @@ namespace UnityEngine
 			return -1;
 		}
 
-		/// <summary>Name of a layer, or "" when it has none.</summary>
-		public static string LayerToName(int layer) { return ProjectSettings.LayerName(layer); }
-
 		/// <summary>Mask of the named layers; unknown names are left out.</summary>
 		public static int GetMask(params string[] layerNames)
 		{

@@ -9,12 +9,6 @@ namespace UnityEngine
 		private Vector3[] _positions = new Vector3[2];
 
 		public float startWidth { get; set; } = 1f;
-		public float endWidth { get; set; } = 1f;
-		public float widthMultiplier { get; set; } = 1f;
-		public Color startColor { get; set; } = Color.white;
-		public Color endColor { get; set; } = Color.white;
-		public bool useWorldSpace { get; set; } = true;
-		public bool loop { get; set; }
 
 		/// <summary>Number of points; growing keeps the existing ones and adds zero points.</summary>
 		public int positionCount
@@ -24,18 +18,5 @@ namespace UnityEngine
 		}
 
 		public void SetPosition(int index, Vector3 position) { _positions[index] = position; }
-		public Vector3 GetPosition(int index) { return _positions[index]; }
-
-		public void SetPositions(Vector3[] positions)
-		{
-			Array.Copy(positions, _positions, Math.Min(positions.Length, _positions.Length));
-		}
-
-		public int GetPositions(Vector3[] positions)
-		{
-			int n = Math.Min(positions.Length, _positions.Length);
-			Array.Copy(_positions, positions, n);
-			return n;
-		}
 	}
 }

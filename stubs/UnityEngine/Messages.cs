@@ -39,9 +39,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>True when the type (or a base class) declares the method.</summary>
-		internal static bool Has(Type type, string method) { return Find(type, method).Length > 0; }
-
 		/// <summary>Calls the method on target if its class declares it; false if none does.</summary>
 		internal static bool Call(object target, string method, object arg = null)
 		{

@@ -17,23 +17,9 @@ namespace UnityEngine
 		/// <summary>Runs the routine at once up to its first yield, then each frame as its yields allow.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) { return Scheduler.Start(this, routine); }
 
-		public void StopCoroutine(Coroutine routine) { Scheduler.Stop(routine); }
-		public void StopCoroutine(IEnumerator routine) { Scheduler.Stop(this, routine); }
 		public void StopAllCoroutines() { Scheduler.StopAll(this); }
 
 		/// <summary>Calls the named method (found by name, public or private) after time seconds.</summary>
 		public void Invoke(string methodName, float time) { Scheduler.AddInvoke(this, methodName, time, -1f); }
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			Scheduler.AddInvoke(this, methodName, time, repeatRate);
-		}
-
-		public void CancelInvoke() { Scheduler.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { Scheduler.CancelInvoke(this, methodName); }
-		public bool IsInvoking() { return Scheduler.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return Scheduler.IsInvoking(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

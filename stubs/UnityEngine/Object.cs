@@ -25,8 +25,6 @@ namespace UnityEngine
 		internal virtual string GetName() { return _name; }
 		internal virtual void SetName(string value) { _name = value; }
 
-		public int GetInstanceID() { return _instanceId; }
-
 		/// <summary>Resets engine state on a fresh copy made by Instantiate.</summary>
 		internal virtual void OnCloned()
 		{
@@ -75,16 +73,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (Alive(obj))
-			{
-				Engine.DestroyNow(obj);
-			}
-		}
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
-
 		/// <summary>Keeps the object's root GameObject alive across scene loads.</summary>
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -107,11 +95,6 @@ namespace UnityEngine
 			return Cloner.Clone(original, parent, false, false, default, default);
 		}
 
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			return Cloner.Clone(original, parent, instantiateInWorldSpace, false, default, default);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Cloner.Clone(original, null, true, true, position, rotation);
@@ -130,11 +113,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent) where T : Object
 		{
 			return (T)Instantiate((Object)original, parent);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Instantiate((Object)original, parent, worldPositionStays);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -165,11 +143,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			return new List<Object>(Engine.SceneObjects(type, false)).ToArray();
-		}
-
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			return FindObjectOfType<T>(false);
@@ -180,15 +153,6 @@ namespace UnityEngine
 			foreach (Object o in Engine.SceneObjects(typeof(T), includeInactive))
 			{
 				return (T)o;
-			}
-			return null;
-		}
-
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (Object o in Engine.SceneObjects(type, false))
-			{
-				return o;
 			}
 			return null;
 		}

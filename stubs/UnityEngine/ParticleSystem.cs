@@ -27,12 +27,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPaused { get { return _paused; } }
-		public bool isStopped { get { return !isPlaying && !_paused; } }
-		public bool isEmitting { get { return isPlaying; } }
-		public int particleCount { get { return 0; } }
-		public float time { get { return _playing ? (float)(Time.timeExact - _startTime) : 0f; } }
-
 		public MainModule main { get { return new MainModule(this); } }
 
 		public void Play() { Play(true); }
@@ -60,21 +54,6 @@ namespace UnityEngine
 				ps._paused = false;
 			}
 		}
-
-		public void Pause() { Pause(true); }
-
-		public void Pause(bool withChildren)
-		{
-			foreach (ParticleSystem ps in Systems(withChildren))
-			{
-				ps._paused = ps._playing;
-			}
-		}
-
-		public void Clear() { }
-		public void Clear(bool withChildren) { }
-		public void Emit(int count) { }
-		public void Simulate(float t) { }
 
 		private ParticleSystem[] Systems(bool withChildren)
 		{

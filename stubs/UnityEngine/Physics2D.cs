@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		public const int IgnoreRaycastLayer = 1 << 2;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-		public const int AllLayers = ~0;
 
 		/// <summary>Colliders closer than this count as touching (Unity's default contact offset).</summary>
 		private const float ContactOffset = 0.01f;
@@ -50,38 +49,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true)
-		{
-			var pair = new Pair(collider1, collider2, false);
-			if (ignore)
-				_ignored.Add(pair);
-			else
-				_ignored.Remove(pair);
-		}
-
-		public static bool GetIgnoreCollision(Collider2D collider1, Collider2D collider2)
-		{
-			return _ignored.Contains(new Pair(collider1, collider2, false));
-		}
-
-		/// <summary>Whether the two colliders touched at the last physics step.</summary>
-		public static bool IsTouching(Collider2D collider1, Collider2D collider2)
-		{
-			return _touching.ContainsKey(new Pair(collider1, collider2, false)) || _touching.ContainsKey(new Pair(collider1, collider2, true));
-		}
-
-		internal static bool IsTouching(Rigidbody2D body, Collider2D collider)
-		{
-			foreach (KeyValuePair<Pair, Rigidbody2D[]> contact in _touching)
-			{
-				Pair p = contact.Key;
-				if ((ReferenceEquals(p.A, collider) && ReferenceEquals(contact.Value[1], body)) ||
-					(ReferenceEquals(p.B, collider) && ReferenceEquals(contact.Value[0], body)))
-					return true;
-			}
-			return false;
-		}
-
 		/// <summary>Nearest hit along the ray; a ray starting inside a collider hits it at distance 0.</summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
@@ -109,12 +76,6 @@ namespace UnityEngine
 			return hits.ToArray();
 		}
 
-		public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask = DefaultRaycastLayers)
-		{
-			Vector2 d = end - start;
-			return Raycast(start, d, d.magnitude, layerMask);
-		}
-
 		/// <summary>Every collider that overlaps the circle.</summary>
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers)
 		{
@@ -126,30 +87,6 @@ namespace UnityEngine
 					found.Add(collider);
 			}
 			return found.ToArray();
-		}
-
-		/// <summary>A collider that overlaps the circle, or null.</summary>
-		public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask = DefaultRaycastLayers)
-		{
-			Collider2D[] found = OverlapCircleAll(point, radius, layerMask);
-			return found.Length > 0 ? found[0] : null;
-		}
-
-		public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers)
-		{
-			var found = new List<Collider2D>();
-			foreach (Collider2D collider in QueryColliders(layerMask))
-			{
-				if (collider.GetShape().Contains(point))
-					found.Add(collider);
-			}
-			return found.ToArray();
-		}
-
-		public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers)
-		{
-			Collider2D[] found = OverlapPointAll(point, layerMask);
-			return found.Length > 0 ? found[0] : null;
 		}
 
 		/// <summary>Colliders in the physics world: enabled, on active GameObjects, with a simulated body or none.</summary>

@@ -13,17 +13,10 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { s_values[key] = value; }
 
 		public static int GetInt(string key, int defaultValue) { return s_values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static float GetFloat(string key, float defaultValue) { return s_values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static string GetString(string key, string defaultValue) { return s_values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
 
-		public static bool HasKey(string key) { return s_values.ContainsKey(key); }
-		public static void DeleteKey(string key) { s_values.Remove(key); }
 		public static void DeleteAll() { s_values.Clear(); }
-
-		/// <summary>Nothing to write: the values live in memory for the run.</summary>
-		public static void Save() { }
 	}
 }

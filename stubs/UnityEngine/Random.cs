@@ -46,28 +46,5 @@ namespace UnityEngine
 			long offset = (long)(Next() % (ulong)Math.Abs(span));
 			return (int)(span > 0 ? minInclusive + offset : minInclusive - offset);
 		}
-
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				float angle = value * 2f * Mathf.PI;
-				float radius = Mathf.Sqrt(value);
-				return new Vector2(Mathf.Cos(angle) * radius, Mathf.Sin(angle) * radius);
-			}
-		}
-
-		public static Vector3 onUnitSphere
-		{
-			get
-			{
-				float z = Range(-1f, 1f);
-				float angle = value * 2f * Mathf.PI;
-				float r = Mathf.Sqrt(1f - z * z);
-				return new Vector3(Mathf.Cos(angle) * r, Mathf.Sin(angle) * r, z);
-			}
-		}
-
-		public static Vector3 insideUnitSphere { get { return onUnitSphere * Mathf.Pow(value, 1f / 3f); } }
 	}
 }

@@ -19,19 +19,6 @@ namespace UnityEngine
 		public float distance { get; }
 		/// <summary>Distance as a fraction of the ray's length.</summary>
 		public float fraction { get; }
-		public Vector2 centroid { get { return point; } }
-		public Rigidbody2D rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-
-		public Transform transform
-		{
-			get
-			{
-				Rigidbody2D body = rigidbody;
-				if (body != null)
-					return body.transform;
-				return collider != null ? collider.transform : null;
-			}
-		}
 
 		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}

@@ -8,19 +8,11 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 sizeDelta { get; set; }
-		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 
 		public Vector2 anchoredPosition
 		{
 			get { return new Vector2(localPositionField.x, localPositionField.y); }
 			set { localPositionField = new Vector3(value.x, value.y, localPositionField.z); }
-		}
-
-		public Rect rect
-		{
-			get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
 		}
 	}
 }

@@ -9,9 +9,7 @@ namespace UnityEngine
 
 		public bool enabled { get; set; } = true;
 		public string sortingLayerName { get; set; } = "Default";
-		public int sortingLayerID { get; set; }
 		public int sortingOrder { get; set; }
-		public bool isVisible { get { return enabled && go != null && go.activeInHierarchy; } }
 
 		public Material sharedMaterial
 		{
@@ -43,18 +41,6 @@ namespace UnityEngine
 		{
 			base.OnCloned();
 			_ownMaterial = false;
-		}
-
-		public Material[] sharedMaterials
-		{
-			get { return _sharedMaterial == null ? new Material[0] : new[] { _sharedMaterial }; }
-			set { sharedMaterial = value.Length > 0 ? value[0] : null; }
-		}
-
-		public Material[] materials
-		{
-			get { return material == null ? new Material[0] : new[] { material }; }
-			set { sharedMaterials = value; }
 		}
 	}
 }

@@ -40,12 +40,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isKinematic
-		{
-			get { return _bodyType == RigidbodyType2D.Kinematic; }
-			set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-		}
-
 		public float mass
 		{
 			get { return _mass; }
@@ -77,8 +71,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector2 worldCenterOfMass { get { return position; } }
-
 		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
 		{
 			if (_bodyType != RigidbodyType2D.Dynamic)
@@ -87,19 +79,6 @@ namespace UnityEngine
 				velocity += force / _mass;
 			else
 				_force += force;
-		}
-
-		public void AddRelativeForce(Vector2 relativeForce, ForceMode2D mode = ForceMode2D.Force)
-		{
-			AddForce((Vector2)(Quaternion.Euler(0f, 0f, rotation) * (Vector3)relativeForce), mode);
-		}
-
-		/// <summary>Force at a world point: also turns the body by the lever arm from its position.</summary>
-		public void AddForceAtPosition(Vector2 force, Vector2 position, ForceMode2D mode = ForceMode2D.Force)
-		{
-			AddForce(force, mode);
-			Vector2 arm = position - this.position;
-			AddTorque(arm.x * force.y - arm.y * force.x, mode);
 		}
 
 		/// <summary>Torque, counter-clockwise positive; divided by inertia, it turns in radians per second squared.</summary>
@@ -112,20 +91,6 @@ namespace UnityEngine
 			else
 				_torque += torque;
 		}
-
-		/// <summary>Moves the body to the position in the next physics step.</summary>
-		public void MovePosition(Vector2 position) { _movePosition = position; }
-
-		/// <summary>Turns the body to the angle (degrees) in the next physics step.</summary>
-		public void MoveRotation(float angle) { _moveRotation = angle; }
-
-		public void Sleep() { }
-		public void WakeUp() { }
-		public bool IsSleeping() { return false; }
-		public bool IsAwake() { return true; }
-
-		/// <summary>Whether one of this body's colliders touches the collider (as of the last physics step).</summary>
-		public bool IsTouching(Collider2D collider) { return Physics2D.IsTouching(this, collider); }
 
 		/// <summary>One physics step: forces, gravity and drag into velocity, then velocity into position and rotation.</summary>
 		internal void Step(float dt, Vector2 gravity)

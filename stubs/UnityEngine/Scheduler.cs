@@ -149,25 +149,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Stop(Coroutine c)
-		{
-			if (c != null)
-			{
-				c.done = true;
-			}
-		}
-
-		internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-		{
-			foreach (Coroutine c in s_coroutines)
-			{
-				if (c.owner == owner && c.routine == routine)
-				{
-					c.done = true;
-				}
-			}
-		}
-
 		internal static void StopAll(MonoBehaviour owner)
 		{
 			foreach (Coroutine c in s_coroutines)
@@ -187,11 +168,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			s_invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return s_invokes.Exists(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
 		}
 
 		internal static void Clear()

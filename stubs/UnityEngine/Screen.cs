@@ -7,7 +7,5 @@ namespace UnityEngine
 		public static int width { get { return 1280; } }
 		public static int height { get { return 720; } }
 		public static float dpi { get { return 160f; } }
-		public static bool fullScreen { get; set; } = true;
-		public static int sleepTimeout { get; set; }
 	}
 }

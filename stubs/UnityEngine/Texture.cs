@@ -1,9 +1,7 @@
-// Stand-in for the Unity engine: Texture, the base of images (a size only).
+// Stand-in for the Unity engine: Texture, the base of images.
 namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public virtual int width { get; set; }
-		public virtual int height { get; set; }
 	}
 }

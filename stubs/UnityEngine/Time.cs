@@ -17,18 +17,10 @@ namespace UnityEngine
 
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 1f / 3f;
 		public static int frameCount { get; private set; }
 
 		public static float deltaTime { get { return s_inFixedStep ? fixedDeltaTime : s_deltaTime; } }
 		public static float time { get { return (float)(s_inFixedStep ? s_fixedTime : timeExact); } }
-		public static float fixedTime { get { return (float)s_fixedTime; } }
-		public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
-		public static float unscaledTime { get { return (float)s_unscaledTime; } }
-		public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float timeSinceLevelLoad { get { return (float)(timeExact - s_levelLoadTime); } }
-		public static bool inFixedTimeStep { get { return s_inFixedStep; } }
 
 		internal static void BeginFrame(float unscaledDelta)
 		{

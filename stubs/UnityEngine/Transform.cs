@@ -54,12 +54,6 @@ namespace UnityEngine
 			set { localScaleField = value; }
 		}
 
-		public Vector3 localEulerAngles
-		{
-			get { return localRotationField.eulerAngles; }
-			set { localRotationField = Quaternion.Euler(value); }
-		}
-
 		public Vector3 position
 		{
 			get { return parentField == null ? localPositionField : parentField.TransformPoint(localPositionField); }
@@ -83,33 +77,6 @@ namespace UnityEngine
 			get { return parentField == null ? localScaleField : Vector3.Scale(parentField.lossyScale, localScaleField); }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-			set { rotation = FromTo(Vector3.right, value); }
-		}
-
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-			set { rotation = FromTo(Vector3.up, value); }
-		}
-
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-
-		/// <summary>Rotation about z turning from onto to (the 2D case Unity's setters cover here).</summary>
-		private static Quaternion FromTo(Vector3 from, Vector3 to)
-		{
-			float angle = Mathf.Atan2(to.y, to.x) - Mathf.Atan2(from.y, from.x);
-			return Quaternion.Euler(0f, 0f, angle * Mathf.Rad2Deg);
-		}
-
-		public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
-		{
-			this.position = position;
-			this.rotation = rotation;
-		}
-
 		// ---- Points and directions ---------------------------------------------------------------
 
 		public Vector3 TransformPoint(Vector3 point)
@@ -118,8 +85,6 @@ namespace UnityEngine
 			return parentField == null ? p : parentField.TransformPoint(p);
 		}
 
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
 			Vector3 p = parentField == null ? position : parentField.InverseTransformPoint(position);
@@ -127,28 +92,12 @@ namespace UnityEngine
 			return new Vector3(Divide(p.x, localScaleField.x), Divide(p.y, localScaleField.y), Divide(p.z, localScaleField.z));
 		}
 
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
 		private static float Divide(float a, float b) { return b == 0f ? 0f : a / b; }
-
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-		public Vector3 TransformVector(Vector3 vector) { return TransformPoint(vector) - TransformPoint(Vector3.zero); }
-
-		public Vector3 InverseTransformVector(Vector3 vector)
-		{
-			return InverseTransformPoint(vector) - InverseTransformPoint(Vector3.zero);
-		}
 
 		// ---- Movement ----------------------------------------------------------------------------
 
 		/// <summary>Rotates by Euler angles in local space.</summary>
 		public void Rotate(Vector3 eulers) { localRotationField = localRotationField * Quaternion.Euler(eulers); }
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
-
-		/// <summary>Moves along local axes.</summary>
-		public void Translate(Vector3 translation) { position += TransformDirection(translation); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
 		// ---- Hierarchy ---------------------------------------------------------------------------
 
@@ -233,20 +182,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.parentField)
-			{
-				if (t == parent)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public int GetSiblingIndex() { return parentField == null ? 0 : parentField.children.IndexOf(this); }
-
 		public void SetSiblingIndex(int index)
 		{
 			if (parentField != null)
@@ -257,16 +192,7 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-		public void DetachChildren()
-		{
-			foreach (Transform child in children.ToArray())
-			{
-				child.SetParent(null, true);
-			}
-		}
 
 		/// <summary>Enumerates the direct children.</summary>
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }

@@ -12,9 +12,6 @@ namespace UnityEngine.EventSystems {
 		public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } =
 			(handler, data) => handler.OnPointerClick(AsPointerData(data));
 
-		public static EventFunction<IBeginDragHandler> beginDragHandler { get; } =
-			(handler, data) => handler.OnBeginDrag(AsPointerData(data));
-
 		/// <summary>
 		/// Calls functor on each component of target that implements T and is enabled (Behaviours), in component
 		/// order; an inactive target gets nothing. Returns whether any handled it.

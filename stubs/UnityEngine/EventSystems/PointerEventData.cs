@@ -5,12 +5,6 @@ namespace UnityEngine.EventSystems {
 	/// <summary>Data of a click or drag: where the pointer is and which one it is.</summary>
 	public class PointerEventData : BaseEventData {
 
-		/// <summary>Screen position in pixels.</summary>
-		public Vector2 position { get; set; }
-
-		/// <summary>Finger id of a touch (-1 for the left mouse button).</summary>
-		public int pointerId { get; set; }
-
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem) {
 		}
 

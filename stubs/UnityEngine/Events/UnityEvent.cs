@@ -16,14 +16,6 @@ namespace UnityEngine.Events {
 			_listeners.Add(call);
 		}
 
-		public void RemoveListener(UnityAction call) {
-			_listeners.Remove(call);
-		}
-
-		public void RemoveAllListeners() {
-			_listeners.Clear();
-		}
-
 		/// <summary>Calls the listeners in the order they were added; changes made meanwhile apply to the next Invoke.</summary>
 		public void Invoke() {
 			foreach (UnityAction call in _listeners.ToArray()) {

@@ -16,24 +16,6 @@ namespace UnityEngine.SceneManagement
 		}
 
 		public string name { get { return _name; } }
-		public int buildIndex { get { return _buildIndex; } }
-		public bool isLoaded { get { return _name != null && SceneManager.active._name == _name; } }
-
-		public bool IsValid() { return _name != null; }
-
-		/// <summary>The scene's root objects (those kept by DontDestroyOnLoad included).</summary>
-		public GameObject[] GetRootGameObjects()
-		{
-			var roots = new List<GameObject>();
-			foreach (GameObject go in Engine.objects)
-			{
-				if (!go.destroyed && go.transform.parent == null)
-				{
-					roots.Add(go);
-				}
-			}
-			return roots.ToArray();
-		}
 
 		public static bool operator ==(Scene a, Scene b) { return a._name == b._name; }
 		public static bool operator !=(Scene a, Scene b) { return a._name != b._name; }

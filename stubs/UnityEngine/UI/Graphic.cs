@@ -9,9 +9,6 @@ namespace UnityEngine.UI {
 		/// <summary>Tint of the element (white by default).</summary>
 		public virtual Color color { get; set; } = Color.white;
 
-		/// <summary>Whether the element can receive clicks.</summary>
-		public bool raycastTarget { get; set; } = true;
-
 		public RectTransform rectTransform => transform as RectTransform;
 	}
 }

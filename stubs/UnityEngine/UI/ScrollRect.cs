@@ -11,12 +11,5 @@ namespace UnityEngine.UI {
 
 		/// <summary>Vertical scroll position: 0 bottom, 1 top.</summary>
 		public float verticalNormalizedPosition { get; set; }
-
-		/// <summary>Horizontal scroll position: 0 left, 1 right.</summary>
-		public float horizontalNormalizedPosition { get; set; }
-
-		/// <summary>Stops scrolling inertia; nothing scrolls by itself here, so there is nothing to stop.</summary>
-		public void StopMovement() {
-		}
 	}
 }
