@@ -7,7 +7,7 @@ public class Player : Creature {
     public ArrowMovement movement;
 
     /// <summary>
-    /// Made anew in Awake, so every player, clones included, counts its own score from zero.
+    /// Not copied by Instantiate, so every player, clones included, counts its own score from zero.
     /// </summary>
     [System.NonSerialized]
     public ScoreItem scoreItem = new ScoreItem();
@@ -23,10 +23,5 @@ public class Player : Creature {
         if(movement == null) {
             movement = GetComponent<ArrowMovement>();
         }
-    }
-
-    protected override void Awake() {
-        base.Awake();
-        scoreItem = new ScoreItem();
     }
 }

@@ -123,9 +123,9 @@ namespace UnityEngine
 			foreach (FieldInfo f in Fields(from.GetType()))
 			{
 				object value = f.GetValue(from);
-				if (value is Delegate)
+				if (value is Delegate || f.IsDefined(typeof(NonSerializedAttribute), false))
 				{
-					// Delegates are not serialized: the clone keeps what its constructor gave it.
+					// Delegates and [NonSerialized] fields are not serialized: the clone keeps what its constructor gave it.
 					continue;
 				}
 				f.SetValue(to, Value(value, map));
