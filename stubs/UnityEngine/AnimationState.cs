@@ -10,7 +10,7 @@ namespace UnityEngine
 			this.name = name;
 		}
 
-		/// <summary>Raised by Play (from stopped), Stop and Rewind, so a running advance sees the change.</summary>
+		/// <summary>Raised by Play (from stopped) and Stop, so a running advance sees the change.</summary>
 		internal int version;
 
 		public AnimationClip clip { get; private set; }

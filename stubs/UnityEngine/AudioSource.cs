@@ -8,7 +8,6 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		private bool _playing;
-		private bool _paused;
 		private double _startTime;
 
 		public AudioClip clip { get; set; }
@@ -21,11 +20,11 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (_playing && !_paused && !loop && (clip == null || Time.timeExact - _startTime >= clip.length / Mathf.Abs(pitch == 0f ? 1f : pitch)))
+				if (_playing && !loop && (clip == null || Time.timeExact - _startTime >= clip.length / Mathf.Abs(pitch == 0f ? 1f : pitch)))
 				{
 					_playing = false;
 				}
-				return _playing && !_paused;
+				return _playing;
 			}
 		}
 
@@ -36,14 +35,12 @@ namespace UnityEngine
 				return;
 			}
 			_playing = true;
-			_paused = false;
 			_startTime = Time.timeExact;
 		}
 
 		public void Stop()
 		{
 			_playing = false;
-			_paused = false;
 		}
 
 		internal override void EngineEnable()
@@ -59,7 +56,7 @@ namespace UnityEngine
 		internal override void OnCloned()
 		{
 			base.OnCloned();
-			_playing = _paused = false;
+			_playing = false;
 		}
 	}
 }

@@ -1,7 +1,4 @@
 // Stand-in for the Unity engine: Component, the base of everything attached to a GameObject.
-using System;
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
 	/// <summary>Something attached to a GameObject; the GetComponent family goes through the GameObject.</summary>

@@ -128,12 +128,9 @@ namespace UnityEngine
 			}
 			foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type needed in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
+				if (go.GetComponent(require.m_Type0) == null)
 				{
-					if (needed != null && go.GetComponent(needed) == null)
-					{
-						AddComponent(go, needed);
-					}
+					AddComponent(go, require.m_Type0);
 				}
 			}
 			var c = (Component)Activator.CreateInstance(type, true);

@@ -16,20 +16,15 @@ namespace UnityEngine
 		public const float FrameRate = 60f;
 
 		private static readonly Dictionary<string, Action> s_scenes = new Dictionary<string, Action>();
-		private static readonly List<string> s_sceneOrder = new List<string>();
 		private static readonly Dictionary<string, Object> s_resources = new Dictionary<string, Object>();
 		private static string s_pendingScene;
 		private static double s_fixedAccumulator;
 
 		// ---- Scenes and assets -------------------------------------------------------------------
 
-		/// <summary>Registers a scene; build makes its objects (build index = registration order).</summary>
+		/// <summary>Registers a scene; build makes its objects.</summary>
 		public static void RegisterScene(string name, Action build)
 		{
-			if (!s_scenes.ContainsKey(name))
-			{
-				s_sceneOrder.Add(name);
-			}
 			s_scenes[name] = build;
 		}
 
@@ -46,8 +41,7 @@ namespace UnityEngine
 				return;
 			}
 			Engine.UnloadScene();
-			SceneManager.active = new Scene(name, s_sceneOrder.IndexOf(name));
-			Time.LevelLoaded();
+			SceneManager.active = new Scene(name);
 			Build(Engine.BatchKind.Scene, build);
 		}
 
@@ -199,11 +193,10 @@ namespace UnityEngine
 			Engine.Clear();
 			Scheduler.Clear();
 			s_scenes.Clear();
-			s_sceneOrder.Clear();
 			s_resources.Clear();
 			s_pendingScene = null;
 			s_fixedAccumulator = 0;
-			SceneManager.active = new Scene(null, -1);
+			SceneManager.active = new Scene(null);
 			PlayerPrefs.DeleteAll();
 			Input.Reset();
 			Time.Reset();

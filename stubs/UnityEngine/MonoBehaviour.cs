@@ -20,6 +20,6 @@ namespace UnityEngine
 		public void StopAllCoroutines() { Scheduler.StopAll(this); }
 
 		/// <summary>Calls the named method (found by name, public or private) after time seconds.</summary>
-		public void Invoke(string methodName, float time) { Scheduler.AddInvoke(this, methodName, time, -1f); }
+		public void Invoke(string methodName, float time) { Scheduler.AddInvoke(this, methodName, time); }
 	}
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: UnityEngine.Object, the base of everything the engine owns.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine

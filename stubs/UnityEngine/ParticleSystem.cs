@@ -8,7 +8,6 @@ namespace UnityEngine
 	public sealed class ParticleSystem : Component
 	{
 		private bool _playing;
-		private bool _paused;
 		private double _startTime;
 		private MinMaxGradient _startColor = new MinMaxGradient(Color.white);
 		private float _duration = 5f;
@@ -23,7 +22,7 @@ namespace UnityEngine
 				{
 					_playing = false;
 				}
-				return _playing && !_paused;
+				return _playing;
 			}
 		}
 
@@ -40,7 +39,6 @@ namespace UnityEngine
 					ps._startTime = Time.timeExact;
 				}
 				ps._playing = true;
-				ps._paused = false;
 			}
 		}
 
@@ -51,7 +49,6 @@ namespace UnityEngine
 			foreach (ParticleSystem ps in Systems(withChildren))
 			{
 				ps._playing = false;
-				ps._paused = false;
 			}
 		}
 
@@ -71,7 +68,7 @@ namespace UnityEngine
 		internal override void OnCloned()
 		{
 			base.OnCloned();
-			_playing = _paused = false;
+			_playing = false;
 		}
 
 		/// <summary>The main settings; a struct whose setters write through to the system, as in Unity.</summary>

@@ -21,7 +21,6 @@ namespace UnityEngine
 		private const float Friction = 0.4f;
 
 		private static Dictionary<Pair, Rigidbody2D[]> _touching = new Dictionary<Pair, Rigidbody2D[]>();
-		private static readonly HashSet<Pair> _ignored = new HashSet<Pair>();
 
 		public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
 		public static bool queriesHitTriggers { get; set; } = true;
@@ -159,7 +158,7 @@ namespace UnityEngine
 						continue;
 					if (!trigger && ta != RigidbodyType2D.Dynamic && tb != RigidbodyType2D.Dynamic)
 						continue;
-					if (!shapes[i].MayTouch(shapes[j], ContactOffset) || _ignored.Contains(new Pair(a, b, false)) || Joined(joints, ba, bb))
+					if (!shapes[i].MayTouch(shapes[j], ContactOffset) || Joined(joints, ba, bb))
 						continue;
 					float depth = Shape.Collide(shapes[i], shapes[j], out Vector2 n, out Vector2 point);
 					if (depth <= -ContactOffset)

@@ -14,8 +14,6 @@ namespace UnityEngine
 		private float _inertia;
 		private Vector2 _force;
 		private float _torque;
-		private Vector2? _movePosition;
-		private float? _moveRotation;
 
 		public bool simulated = true;
 		public float gravityScale = 1f;
@@ -95,12 +93,6 @@ namespace UnityEngine
 		/// <summary>One physics step: forces, gravity and drag into velocity, then velocity into position and rotation.</summary>
 		internal void Step(float dt, Vector2 gravity)
 		{
-			if (_movePosition.HasValue)
-				position = _movePosition.Value;
-			if (_moveRotation.HasValue)
-				rotation = _moveRotation.Value;
-			_movePosition = null;
-			_moveRotation = null;
 			if (_bodyType == RigidbodyType2D.Dynamic)
 			{
 				velocity += (gravity * gravityScale + _force / _mass) * dt;

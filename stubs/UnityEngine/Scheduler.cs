@@ -17,7 +17,6 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public string method;
 			public double time;
-			public float repeat;
 		}
 
 		private static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
@@ -121,14 +120,7 @@ namespace UnityEngine
 				{
 					continue;
 				}
-				if (i.repeat > 0f)
-				{
-					i.time += i.repeat;
-				}
-				else
-				{
-					s_invokes.Remove(i);
-				}
+				s_invokes.Remove(i);
 				if (!Messages.Call(i.owner, i.method))
 				{
 					Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
@@ -160,9 +152,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float time)
 		{
-			s_invokes.Add(new Invocation { owner = owner, method = method, time = Time.timeExact + time, repeat = repeat });
+			s_invokes.Add(new Invocation { owner = owner, method = method, time = Time.timeExact + time });
 		}
 
 		internal static void CancelInvoke(MonoBehaviour owner, string method)

@@ -9,10 +9,7 @@ namespace UnityEngine
 	{
 		internal static double timeExact;
 		private static double s_fixedTime;
-		private static double s_unscaledTime;
-		private static double s_levelLoadTime;
 		private static float s_deltaTime;
-		private static float s_unscaledDeltaTime;
 		private static bool s_inFixedStep;
 
 		public static float timeScale { get; set; } = 1f;
@@ -25,9 +22,7 @@ namespace UnityEngine
 		internal static void BeginFrame(float unscaledDelta)
 		{
 			frameCount++;
-			s_unscaledDeltaTime = unscaledDelta;
 			s_deltaTime = unscaledDelta * timeScale;
-			s_unscaledTime += unscaledDelta;
 			timeExact += s_deltaTime;
 		}
 
@@ -39,12 +34,10 @@ namespace UnityEngine
 
 		internal static void EndFixedStep() { s_inFixedStep = false; }
 
-		internal static void LevelLoaded() { s_levelLoadTime = timeExact; }
-
 		internal static void Reset()
 		{
-			timeExact = s_fixedTime = s_unscaledTime = s_levelLoadTime = 0;
-			s_deltaTime = s_unscaledDeltaTime = 0f;
+			timeExact = s_fixedTime = 0;
+			s_deltaTime = 0f;
 			s_inFixedStep = false;
 			frameCount = 0;
 			timeScale = 1f;

@@ -1,18 +1,14 @@
 // Stand-in for the Unity engine: Scene, a handle to the loaded scene.
-using System.Collections.Generic;
-
 namespace UnityEngine.SceneManagement
 {
-	/// <summary>The loaded scene: its name and build index (the Host's registration order).</summary>
+	/// <summary>The loaded scene: its name.</summary>
 	public struct Scene
 	{
 		private readonly string _name;
-		private readonly int _buildIndex;
 
-		internal Scene(string name, int buildIndex)
+		internal Scene(string name)
 		{
 			_name = name;
-			_buildIndex = buildIndex;
 		}
 
 		public string name { get { return _name; } }

@@ -4,7 +4,7 @@ namespace UnityEngine.SceneManagement
 	/// <summary>Scene loading: LoadScene replaces the current scene at the end of the frame.</summary>
 	public static class SceneManager
 	{
-		internal static Scene active = new Scene(null, -1);
+		internal static Scene active = new Scene(null);
 
 		public static Scene GetActiveScene() { return active; }
 
