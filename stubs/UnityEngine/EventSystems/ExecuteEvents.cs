@@ -14,7 +14,7 @@ namespace UnityEngine.EventSystems {
 
 		/// <summary>
 		/// Calls functor on each component of target that implements T and is enabled (Behaviours), in component
-		/// order; an inactive target gets nothing. Returns whether any handled it.
+		/// order; an inactive target gets nothing; an exception is logged. Returns whether any handled it.
 		/// </summary>
 		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor)
 			where T : IEventSystemHandler {
@@ -28,7 +28,12 @@ namespace UnityEngine.EventSystems {
 				}
 			}
 			foreach (T handler in handlers) {
-				functor(handler, eventData);
+				try {
+					functor(handler, eventData);
+				} catch (System.Exception e) {
+					// As in Unity, a handler's exception is logged and the other handlers still run.
+					Messages.Report(e);
+				}
 			}
 			return handlers.Count > 0;
 		}
