@@ -83,7 +83,7 @@ public static class Commands
 	}
 
 	/// <summary>
-	/// What `state` prints: scene, UI state, creatures, scores, currency and XP.
+	/// What `state` prints: scene, UI state, creatures, camera, scores, currency and XP.
 	/// </summary>
 	public static string State()
 	{
@@ -96,6 +96,11 @@ public static class Commands
 			Vector2 pos = creature.transform.position;
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "creature {0} at ({1:0.00}, {2:0.00}) {3}",
 				creature.name, pos.x, pos.y, creature.HasDied() ? "dead" : "alive"));
+		}
+		if (Camera.main != null)
+		{
+			Vector2 view = Camera.main.transform.position;
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "camera at ({0:0.00}, {1:0.00})", view.x, view.y));
 		}
 		PlayerController players = UnityEngine.Object.FindObjectOfType<PlayerController>();
 		if (players != null)

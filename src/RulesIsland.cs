@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The island run: the first input starts the game, the player's death ends it. Progress is
+/// The island run: the first input starts the game and the camera follows the player, the player's death ends it. Progress is
 /// counted in segments passed (2.3 = two segments and 30 percent of the third) and the player
 /// scores one point per whole segment passed. BossReached is raised when the boss segment is laid.
 /// </summary>
@@ -45,6 +45,7 @@ public class RulesIsland : RulesSinglePlayerWithHighscore {
     private void OnFirstInput() {
         // Unsubscribed so the game starts only once.
         _player.movement.controls.Down -= OnFirstInput;
+        Camera2D.script.SetTarget(_player.transform);
         DispatchStartGame();
     }
 

@@ -23,10 +23,11 @@ public class IslandTests
 		Game.Start("Island");
 		Game.Type(Run.Take(2).ToArray());
 		Assert.Null(GameObject.Find("BossBanner"));
+		Player player = Object.FindObjectOfType<PlayerController>().GetPlayer();
+		Assert.InRange(Camera.main.transform.position.x, player.transform.position.x - 3f, player.transform.position.x + 3f);
 		Game.Type(Run.Skip(2).ToArray());
 
 		RulesIsland rules = Object.FindObjectOfType<RulesIsland>();
-		Player player = Object.FindObjectOfType<PlayerController>().GetPlayer();
 		Assert.Contains(Object.FindObjectsOfType<LevelSegment>(), segment => segment.IsBoss());
 		Assert.NotNull(GameObject.Find("BossBanner"));
 		Assert.NotEmpty(Object.FindObjectsOfType<Bullet>());
