@@ -69,8 +69,10 @@ public static class MenuCharacters
 			Make.Add<ButtonCharacter>(button, "skin", skin, "_background", Make.Add<Image>(button), "_selectedMark", mark);
 			Make.Add<CharacterSelectorGfx>(Make.Object(skin.name + "Gfx", button.transform), "_skin", skin);
 		}
+		// The buttons as the editor's OnValidate collected them while the panel was shown; the scene keeps it hidden.
 		CharacterSelectorOverlay overlay = Make.Add<CharacterSelectorOverlay>(go, "_skins", Assets.skins,
-			"_color1", new Color(0.9f, 0.9f, 0.9f), "_color2", new Color(0.75f, 0.75f, 0.75f));
+			"_color1", new Color(0.9f, 0.9f, 0.9f), "_color2", new Color(0.75f, 0.75f, 0.75f),
+			"buttons", go.GetComponentsInChildren<ButtonCharacter>());
 		go.SetActive(false);
 		return overlay;
 	}

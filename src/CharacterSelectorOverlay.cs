@@ -39,7 +39,7 @@ public class CharacterSelectorOverlay : Overlay {
 	private void OnValidate () {
 		// Recollected in the editor, so button order follows the child hierarchy, and that order
 		// decides the checker pattern.
-		buttons = GetComponentsInChildren<ButtonCharacter>(true);
+		buttons = GetComponentsInChildren<ButtonCharacter>();
 	}
 	
 	

@@ -49,7 +49,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Ends the innermost batch: a clone batch inside another batch joins it; a prefab build gets
-		/// OnValidate; a scene build gets OnValidate, then Awake/OnEnable; a clone gets Awake/OnEnable.
+		/// OnValidate; a scene build gets OnValidate on what it leaves active (a hidden object keeps the
+		/// fields its builder set, as saved while it was shown), then Awake/OnEnable; a clone gets Awake/OnEnable.
 		/// </summary>
 		internal static void EndBatch()
 		{
@@ -68,7 +69,7 @@ namespace UnityEngine
 			{
 				foreach (Component c in b.components)
 				{
-					if (c is MonoBehaviour && !c.destroyed)
+					if (c is MonoBehaviour && !c.destroyed && (b.kind == BatchKind.Prefab || c.go.activeInHierarchy))
 					{
 						Messages.Call(c, "OnValidate");
 					}

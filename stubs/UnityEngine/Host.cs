@@ -30,7 +30,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Loads a scene at once: the current scene's objects (not DontDestroyOnLoad) get OnDisable and
-		/// OnDestroy and are gone, then the build runs without messages, then OnValidate on each built
+		/// OnDestroy and are gone, then the build runs without messages, then OnValidate on each active built
 		/// component, then Awake and OnEnable (active ones, in creation order).
 		/// </summary>
 		public static void LoadScene(string name)
