@@ -21,6 +21,7 @@ public class ConditionsOverlay : StateControllerConnection {
 	
 	private List<ConditionUIItem> _items;
 	
+	[SerializeField]
 	private LevelSegmentAssasin _levelSegment;
 	
 	//----------------------------------------------------------------------------
@@ -37,8 +38,7 @@ public class ConditionsOverlay : StateControllerConnection {
 			_prefabConditionItem = GetComponentInChildren<ConditionUIItem>();
 		}
 		if(_levelSegment == null) {
-			// Editor fallback only, since the private field is not serialized. At runtime
-			// _levelSegment must be set by other means, or CreateCriteriaItems throws.
+			// Found in the editor and saved with the scene, so CreateCriteriaItems has it at runtime.
 			_levelSegment = FindObjectOfType<LevelSegmentAssasin>();
 		}
 	}

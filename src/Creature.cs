@@ -164,6 +164,8 @@ public class Creature : Pauseable
         else
         {
             hasDied = false;
+            // An earlier smooth revive killed above left physics off.
+            Simulate(true);
             transform.position = pos;
         }
 
@@ -205,11 +207,11 @@ public class Creature : Pauseable
     {
         base.UpdateWithPause();
         // Mask death applies only while alive and active.
-        if (dieFromMask && hasDied == false && isActive)
+        if (hasDied == false && isActive)
         {
             UpdateWhileAlive();
             // Without a MaskContainer there is no out-of-bounds death.
-            if (StaticInstance<MaskContainer>.script != null && 
+            if (dieFromMask && StaticInstance<MaskContainer>.script != null && 
                 StaticInstance<MaskContainer>.script.IsInsideMask(transform) == false)
             {
                 Died(transform.position);

@@ -54,8 +54,11 @@ public class OverlayConfirm : Overlay {
 		// Looked up on each confirm, so animations added later are included too.
 		_confirmAnimations = GetComponentsInChildren<PurchaseAnimation>();
 		DisableAllButtonInteraction();
-		// With no animations the counter starts at 0 and never drops, so Confirm never fires.
 		_animationsDone = _confirmAnimations.Length;
+		// With no animations no Done will come, so it confirms at once.
+		if(_animationsDone == 0) {
+			ConfirmAnimationsDone();
+		}
 		foreach(PurchaseAnimation anim in _confirmAnimations) {
 			anim.Done -= OnAnimationDone;
 			anim.Done += OnAnimationDone;

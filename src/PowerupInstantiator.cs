@@ -39,8 +39,9 @@ public class PowerupInstantiator : MonoBehaviour
         var poweruopCollectable = collectable as PowerupCollectable;
         if (_currentPowerup != null)
         {
-            // A new power-up replaces the old one; its OnDestroy reverts its changes first.
-            Destroy(_currentPowerup.gameObject);
+            // A new power-up replaces the old one; its OnDestroy reverts its changes now, before the
+            // new one's Start makes its own.
+            DestroyImmediate(_currentPowerup.gameObject);
             _currentPowerup = null;
         }
 

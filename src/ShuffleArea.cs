@@ -32,6 +32,8 @@ public class ShuffleArea : StateControllerConnection {
 
 	public void ShowNextItem() {
 		_activeItem = _items[_index];
+		// Showing again before the item is done would otherwise hook it twice.
+		_activeItem.Done -= OnItemDone;
 		_activeItem.Done += OnItemDone;
 		_activeItem.Show();
 

@@ -127,6 +127,16 @@ public class ArenaTests
 	}
 
 	[Fact]
+	public void Powerup_SameKindAgain_KeepsItsChange()
+	{
+		Game.Start("Arena");
+		GameObject.Find("CantBePushed").GetComponent<PowerupCollectable>().effect = GameObject.Find("SuperPunch").GetComponent<PowerupCollectable>().effect;
+		Game.Type("tap 0.5 0.5", "wait 0.5");
+		Assert.IsType<PowerupSuperPunch>(Player().GetComponentsInChildren<PowerupEffect>().Single());
+		Assert.Equal(2f, Player().GetComponent<PushForce>().multiplier);
+	}
+
+	[Fact]
 	public void Coins_AddTheirValueToCurrencyAndStat_DeathLootShowsNotification()
 	{
 		Game.Start("Arena");

@@ -100,6 +100,14 @@ public class MenuCharactersTests
 		Assert.Equal(1, cancelled);
 		Assert.Equal(2, confirmed);
 		Assert.False(overlay.gameObject.activeSelf);
+
+		foreach (PurchaseAnimation animation in animations)
+		{
+			Object.Destroy(animation);
+		}
+		Game.Type("wait 0.1", "click BuyButton", "click Confirm");
+		Assert.Equal(3, confirmed);
+		Assert.False(overlay.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -72,6 +72,9 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
+		/// <summary>Destroys the object at once: OnDisable and OnDestroy run before this returns.</summary>
+		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
+
 		/// <summary>Keeps the object's root GameObject alive across scene loads.</summary>
 		public static void DontDestroyOnLoad(Object target)
 		{
