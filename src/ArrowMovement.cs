@@ -51,6 +51,10 @@ public class ArrowMovement : Pauseable, IPoison {
     protected override void OnDestroy() {
         base.OnDestroy();
         controls.Move -= OnMove;
+        // The marker is no longer under the player, so it is destroyed by hand.
+        if(_marker != null) {
+            Destroy(_marker.gameObject);
+        }
     }
 
     private void OnMove() {

@@ -19,7 +19,7 @@ public class AttentionEffect : Pauseable {
 		base.Start();
 
 		_startScale = transform.localScale;
-		_scaleAmount = Vector3.one * _amount;
+		_scaleAmount = new Vector3(_amount, _amount, 0f);
 	}
 
 	protected override void UpdateWithPause() {
@@ -27,8 +27,8 @@ public class AttentionEffect : Pauseable {
 		float absSinus = Mathf.Abs(Mathf.Sin(totalTime * _speed));
 		float penner = Penner.BackEaseOut(absSinus, 0.0f, 1.0f, 1.0f);
 
-		// Lerping with Vector2 drops z, so the pulse scales x and y only.
-		transform.localScale = Vector2.Lerp(_startScale, _startScale + _scaleAmount, penner);
+		// The pulse scales x and y only; z keeps its start scale.
+		transform.localScale = Vector3.Lerp(_startScale, _startScale + _scaleAmount, penner);
 	}
 
 	// ============================================================================================

@@ -74,8 +74,8 @@ public class Bomb : MonoBehaviour
             float dist = Vector2.Distance(_thisRigidbody.position, item.attachedRigidbody.position);
 
             // Force falls off linearly with distance. Example: radius 10, distance 4 gives 1000 ×
-            // 0.6 = 600. It turns negative for bodies whose centre lies beyond the radius.
-            item.attachedRigidbody.AddForce(MathUtils.GetForceFromAngle(angle, _strenth * (1.0f - (1.0f / _radius) * dist)));
+            // 0.6 = 600. Bodies whose centre lies beyond the radius get none.
+            item.attachedRigidbody.AddForce(MathUtils.GetForceFromAngle(angle, _strenth * Mathf.Clamp01(1.0f - (1.0f / _radius) * dist)));
         }
 
         _explosionEffect.Play();

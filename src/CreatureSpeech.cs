@@ -23,6 +23,8 @@ public class CreatureSpeech : MonoBehaviour
             return;
         _isVivisle = true;
         gameObject.SetActive(true);
+        // Stops a hide still shrinking, so its HideDone does not switch the bubble off.
+        transform.DOKill();
         transform.DOLocalRotate(new Vector3(0, 0, 0), 0.8f).SetEase(Ease.OutElastic);
         transform.DOScale(Vector3.one, 0.8f).SetEase(Ease.OutElastic);
         // Hide is found by name; renaming it breaks the auto-hide.

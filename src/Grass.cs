@@ -27,9 +27,7 @@ public class Grass : MonoBehaviour
 	
 	void Awake ()
 	{
-		// This reads the quaternion z component rather than an angle, and is then compared with
-		// Euler degrees.
-		_originalRotation=_gfx.localRotation.z;
+		_originalRotation=_gfx.localRotation.eulerAngles.z;
 	}
 	void OnTriggerStay2D(Collider2D collider)
 	{

@@ -26,6 +26,11 @@ public class LerpSpriteColorEffect : MonoBehaviour {
         UpdateToRatio();
     }
 
+    void OnValidate()
+    {
+        UpdateToRatio();
+    }
+
     void UpdateToRatio()
     {
         foreach (ColorItem colorItem in _colorItems)

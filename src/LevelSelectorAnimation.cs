@@ -73,8 +73,7 @@ public class LevelSelectorAnimation : MonoBehaviour
 	private void PlayRandomAnimation(Animation animation)
 	{
 			int clips_number=animation.GetClipCount();
-			// Random.value can return exactly 1, which makes index equal the clip count.
-			int index=Mathf.FloorToInt(Random.value*clips_number);
+			int index=Random.Range(0,clips_number);
 			animation.Play(animation.GetStateAtIndex(index).name,PlayMode.StopAll);
 	}
 }

@@ -33,7 +33,7 @@ public class PushForceReceiver : MonoBehaviour
 		if(numberOfOptions<=0)
 			return;
 		
-		int index=Mathf.FloorToInt(UnityEngine.Random.value*numberOfOptions);
+		int index=UnityEngine.Random.Range(0,numberOfOptions);
 		
 		EatEffectBreakOff pickedBreakOff=_targets[index];
 		// 1000 damage is used so the picked piece is sure to break off.

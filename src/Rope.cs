@@ -36,9 +36,9 @@ public class Rope : MonoBehaviour
 		
 		if(linear == false)
 		{
-			// Four points per unit of joint distance. Example: distance 2.5 gives 10 points.
-			// Linear ropes use only the two ends.
-			numOfSegments = Mathf.RoundToInt(dist * 4);
+			// Four points per unit of joint distance, and never fewer than the two ends. Example:
+			// distance 2.5 gives 10 points. Linear ropes use only the two ends.
+			numOfSegments = Mathf.Max(2, Mathf.RoundToInt(dist * 4));
 		}
 
 		_line.positionCount = numOfSegments;

@@ -15,8 +15,8 @@ public class Seagul : Pauseable
 		// Moves the target to the seagull's parent so it does not move with the bird.
 		target.transform.SetParent(transform.parent);
 
-		// Local-space area coordinates are used here as a world position.
-		transform.position = GetRandomTargetPosition();
+		// Starts inside the area, which is centred on the parent.
+		transform.localPosition = GetRandomTargetPosition();
 
 		PickNewTarget();
 	}
