@@ -164,7 +164,7 @@ public class Creature : Pauseable
         else
         {
             hasDied = false;
-            // An earlier smooth revive killed above left physics off.
+            // A smooth revive cut short above leaves physics off.
             Simulate(true);
             transform.position = pos;
         }
