@@ -33,7 +33,7 @@ public static class ArenaScene
 		AddCoins();
 	}
 
-	// ---- Enemies (job 6) --------------------------------------------------------------------
+	// ---- Enemies ----------------------------------------------------------------------------
 
 	private static void AddEnemies()
 	{
@@ -101,7 +101,7 @@ public static class ArenaScene
 			"_prefabRope", rope.GetComponent<Rope>());
 	}
 
-	// ---- Hazards, death and revive (job 7) --------------------------------------------------
+	// ---- Hazards, death and revive ----------------------------------------------------------
 
 	private static void AddHazards()
 	{
@@ -242,7 +242,7 @@ public static class ArenaScene
 		return Make.Add<RandomSound>(go, "_source", Make.Add<AudioSource>(go));
 	}
 
-	// ---- Powerups (job 8) -------------------------------------------------------------------
+	// ---- Powerups ---------------------------------------------------------------------------
 
 	private static void AddPowerups()
 	{
@@ -274,7 +274,7 @@ public static class ArenaScene
 		return prefab.GetComponent<T>();
 	}
 
-	// ---- Coins, stats, loot, notifications (job 9) ------------------------------------------
+	// ---- Coins, stats, loot, notifications --------------------------------------------------
 
 	private static void AddCoins()
 	{

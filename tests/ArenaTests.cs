@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 6 (enemies), 7 (hazards, death and revive), 8 (powerups) and 9 (coins, stats, loot,
-/// notifications), driven in the Arena as typed.
+/// Enemies; hazards, death and revive; powerups; and coins, stats, loot and notifications,
+/// driven in the Arena as typed.
 /// </summary>
 public class ArenaTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 12 (island run, bosses and highscore) and job 13 (replay), driven as typed in Island: a tap
+/// The island run with its bosses and highscore, and the replay, driven as typed in Island: a tap
 /// to start, a double tap aimed up that jumps the first gap, one more that crosses the second onto
 /// the boss island, where the bosses knock the player back into the sea.
 /// </summary>

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 4 (touch controls), 5 (movement and push combat) and 10 (assassin rules, end of a game),
+/// Touch controls, movement and push combat, and the assassin rules with the end of a game,
 /// driven in Level1 as typed.
 /// </summary>
 public class Level1Tests

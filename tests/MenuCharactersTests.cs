@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 14 (characters, skins and belts) and job 15 (confirm and reward overlays), driven as typed in the Menu.
+/// Characters, skins and belts, and the confirm and reward overlays, driven as typed in the Menu.
 /// </summary>
 public class MenuCharactersTests
 {

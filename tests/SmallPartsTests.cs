@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 16 (ads) and job 17 (small parts), driven as typed in the Menu and Level1.
+/// Ads and the small parts, driven as typed in the Menu and Level1.
 /// </summary>
 public class SmallPartsTests
 {

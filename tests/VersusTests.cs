@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 11 (Versus), driven as typed in the Versus scene.
+/// The versus mode, driven as typed in the Versus scene.
 /// </summary>
 public class VersusTests
 {
