@@ -19,11 +19,11 @@ public class AbyssItem : MonoBehaviour
 	/// </summary>
 	void OnValidate()
 	{
-		bool re=CalculateIsChildItem();
-		if(!re.Equals(isChildItem))
+		bool isChild=CalculateIsChildItem();
+		if(!isChild.Equals(isChildItem))
 		{
-			Debug.Log(gameObject.name+" is child item "+re);
-			isChildItem=re;
+			Debug.Log(gameObject.name+" is child item "+isChild);
+			isChildItem=isChild;
 		}
 	}
 	

@@ -24,12 +24,12 @@ public class EatEffectDetect : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter2D(Collider2D collider)
     {
-        Eater ap = collider.gameObject.GetComponent<Eater>();
-        if (ap == null) return;
+        Eater eater = collider.gameObject.GetComponent<Eater>();
+        if (eater == null) return;
 
         if (_body != null)
         {
-            float ang = MathUtils.GetAngleToTargetInDegrees(ap.transform.position, this.transform.position);
+            float ang = MathUtils.GetAngleToTargetInDegrees(eater.transform.position, this.transform.position);
             _body.AddForce(MathUtils.GetForceFromAngle(ang, 25.0f));
         }
 

@@ -96,12 +96,12 @@ public class Joystick : MonoBehaviour
         var distance = Vector2.Distance(Vector2.zero,deltaPos);
         // Keeps the knob within 100 units of the center; a drag of 200 units gives a factor of
         // 0.5, placing the knob at 100.
-        var targetDistance = 1f/distance*100;
-        if(targetDistance>1f) {
-            targetDistance = 1f;
+        var ratio = 1f/distance*100;
+        if(ratio>1f) {
+            ratio = 1f;
         }
         if(_middle!=null) {
-            _middle.transform.localPosition = Vector2.Lerp(Vector2.zero,deltaPos,targetDistance);
+            _middle.transform.localPosition = Vector2.Lerp(Vector2.zero,deltaPos,ratio);
         }
     }
 }

@@ -170,15 +170,15 @@ public class LegControl : MonoBehaviour, IResetableEffect
     private Leg GetFootFurthesAwayFromItsBestXPosition()
     {
         Leg found = null;
-        float findMax = float.MinValue;
+        float maxDist = float.MinValue;
 
         foreach(var item in _legs)
         {
             float dist = Mathf.Abs(item.transform.position.x - item.GetStepPos().x);
 
-            if (dist > findMax)
+            if (dist > maxDist)
             {
-                findMax = dist;
+                maxDist = dist;
                 found = item;
             }
         }
@@ -189,13 +189,13 @@ public class LegControl : MonoBehaviour, IResetableEffect
     private Leg GetLegFurthestToTheLeft()
     {
         Leg found = null;
-        float findMax = float.MaxValue;
+        float minX = float.MaxValue;
 
         foreach (var item in _legs)
         {
-            if (item.transform.position.x < findMax)
+            if (item.transform.position.x < minX)
             {
-                findMax = item.transform.position.x;
+                minX = item.transform.position.x;
                 found = item;
             }
         }
@@ -206,13 +206,13 @@ public class LegControl : MonoBehaviour, IResetableEffect
     private Leg GetLegFurthestToTheRight()
     {
         Leg found = null;
-        float findMax = float.MinValue;
+        float maxX = float.MinValue;
 
         foreach (var item in _legs)
         {
-            if (item.transform.position.x > findMax)
+            if (item.transform.position.x > maxX)
             {
-                findMax = item.transform.position.x;
+                maxX = item.transform.position.x;
                 found = item;
             }
         }
@@ -271,9 +271,9 @@ public class LegControl : MonoBehaviour, IResetableEffect
         }
 
         // With no legs this divides by zero and gives NaN.
-        int num = _legs.Length;
-        float x = sumX / num;
-        float y = sumY / num;
+        int count = _legs.Length;
+        float x = sumX / count;
+        float y = sumY / count;
 
         return new Vector2(x, y);
     }
@@ -288,9 +288,9 @@ public class LegControl : MonoBehaviour, IResetableEffect
             sumY += item.transform.position.y;
         }
 
-        int num = _legs.Length;
-        float x = sumX / num;
-        float y = sumY / num;
+        int count = _legs.Length;
+        float x = sumX / count;
+        float y = sumY / count;
 
         return new Vector2(x, y);
     }

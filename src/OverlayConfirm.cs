@@ -14,7 +14,7 @@ public class OverlayConfirm : Overlay {
 	[SerializeField]
 	private Text _textMessage;
 	
-	private int _animationsDone;
+	private int _animationsPending;
 	private PurchaseAnimation[] _confirmAnimations;
 
 	//----------------------------------------------------------------------------
@@ -54,9 +54,9 @@ public class OverlayConfirm : Overlay {
 		// Looked up on each confirm, so animations added later are included too.
 		_confirmAnimations = GetComponentsInChildren<PurchaseAnimation>();
 		DisableAllButtonInteraction();
-		_animationsDone = _confirmAnimations.Length;
+		_animationsPending = _confirmAnimations.Length;
 		// With no animations no Done will come, so it confirms at once.
-		if(_animationsDone == 0) {
+		if(_animationsPending == 0) {
 			ConfirmAnimationsDone();
 		}
 		foreach(PurchaseAnimation anim in _confirmAnimations) {
@@ -68,9 +68,9 @@ public class OverlayConfirm : Overlay {
 	
 	
 	private void OnAnimationDone() {
-		_animationsDone -- ;
+		_animationsPending -- ;
 		// <= guards against extra Done calls. Later ones still call Confirm again.
-		if(_animationsDone <= 0) {
+		if(_animationsPending <= 0) {
 			ConfirmAnimationsDone();
 		}
 	}

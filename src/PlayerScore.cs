@@ -59,10 +59,10 @@ public class PlayerScore : StateControllerConnection
         // Count time is 0.2 seconds per point, capped at 3: a score of 10 takes 2 seconds, 40
         // takes 3.
         float progressTime = score * 0.2f;
-        float differenceTime = 3;
-        if(progressTime > differenceTime)
+        float maxProgressTime = 3;
+        if(progressTime > maxProgressTime)
         {
-            progressTime = differenceTime;
+            progressTime = maxProgressTime;
         }
         _tweener = DOTween.To(() => Score, x => Score = x, score, progressTime).SetEase(Ease.OutExpo).SetDelay(0.5f).OnComplete(CountComplete);
 	}

@@ -85,10 +85,10 @@ public class ProgressionMap : ShuffleAreaItem
 		float endProgress = _rules.GetEndlessProgress();
         // Four seconds per progress unit, capped at 8: progress 1.5 takes 6 seconds, 3 takes 8.
         float progressTime = endProgress * 4;
-        float difInTime = 8;
-        if(progressTime > difInTime)
+        float maxProgressTime = 8;
+        if(progressTime > maxProgressTime)
         {
-            progressTime = difInTime;
+            progressTime = maxProgressTime;
         }
 
 		_tweener = DOTween.To(() => Progress, x => Progress = x, endProgress, progressTime).SetEase(Ease.OutCubic).SetDelay(1).OnComplete(CountComplete);

@@ -39,11 +39,11 @@ public class PushForceReceiver : MonoBehaviour
 		// 1000 damage is used so the picked piece is sure to break off.
 		pickedBreakOff.DealDamage(1000);
 		
-		Rigidbody2D pickedBreakOffSprite=pickedBreakOff.GetComponent<Rigidbody2D>();
+		Rigidbody2D pickedBreakOffBody=pickedBreakOff.GetComponent<Rigidbody2D>();
 		
 		// Pushed in the hit direction with force 700, plus 500 upward, and given a random spin.
-		pickedBreakOffSprite.AddForce(MathUtils.GetForceFromAngle(angle, 700)+new Vector2(0,500));
-		pickedBreakOffSprite.AddTorque(UnityEngine.Random.Range(-200f,200f));
+		pickedBreakOffBody.AddForce(MathUtils.GetForceFromAngle(angle, 700)+new Vector2(0,500));
+		pickedBreakOffBody.AddTorque(UnityEngine.Random.Range(-200f,200f));
 		
 		
 		// Removed so each piece breaks off only once; when the list is empty, later hits do

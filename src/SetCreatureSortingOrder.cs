@@ -44,33 +44,33 @@ public class SetCreatureSortingOrder : MonoBehaviour
             SetSortingOrder(legs[i].gameObject, 100);  
         }
 
-        var ts = transform.Find("BodyContainer");
-        if(ts == null)
+        var bodyContainer = transform.Find("BodyContainer");
+        if(bodyContainer == null)
         {
             Debug.Log("Unable to run SetCreatureSortingOrder.cs on : " + gameObject.name);
             return;
         }
         
-        SetSortingOrder(ts.Find("Gfx").gameObject, 100);
+        SetSortingOrder(bodyContainer.Find("Gfx").gameObject, 100);
 
-        if (ts.Find("Skeleton") != null)
+        if (bodyContainer.Find("Skeleton") != null)
         {
-            SetSortingOrder(ts.Find("Skeleton").gameObject, 0);
+            SetSortingOrder(bodyContainer.Find("Skeleton").gameObject, 0);
         }
 
-        SetSortingOrder(ts.Find("BodyHighlightContainer").Find("Gfx").gameObject, 200);   
-        SetSortingOrder(ts.Find("FaceContainer").Find("Gfx").gameObject, 300);
+        SetSortingOrder(bodyContainer.Find("BodyHighlightContainer").Find("Gfx").gameObject, 200);   
+        SetSortingOrder(bodyContainer.Find("FaceContainer").Find("Gfx").gameObject, 300);
 
-        SetSortingOrder(ts.Find("FaceContainer").Find("EyeContainer").Find("EyeLeft").gameObject, 400);
-        SetSortingOrder(ts.Find("FaceContainer").Find("EyeContainer").Find("EyeRight").gameObject, 400);   
+        SetSortingOrder(bodyContainer.Find("FaceContainer").Find("EyeContainer").Find("EyeLeft").gameObject, 400);
+        SetSortingOrder(bodyContainer.Find("FaceContainer").Find("EyeContainer").Find("EyeRight").gameObject, 400);   
 
-        if (ts.Find("FaceContainer").Find("Mustache") != null)
+        if (bodyContainer.Find("FaceContainer").Find("Mustache") != null)
         {
-            SetSortingOrder(ts.Find("FaceContainer").Find("Mustache").gameObject, 400);
+            SetSortingOrder(bodyContainer.Find("FaceContainer").Find("Mustache").gameObject, 400);
         }
 
-        SetSortingOrder(ts.Find("ArmContainer").Find("ArmLeft").gameObject, 500);
-        SetSortingOrder(ts.Find("ArmContainer").Find("ArmRight").gameObject, 500);
+        SetSortingOrder(bodyContainer.Find("ArmContainer").Find("ArmLeft").gameObject, 500);
+        SetSortingOrder(bodyContainer.Find("ArmContainer").Find("ArmRight").gameObject, 500);
     }
 
     private void SetSortingOrder(GameObject target, int order)

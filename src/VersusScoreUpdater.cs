@@ -69,7 +69,7 @@ public class VersusScoreUpdater : ScoreUpdater {
 		Vector2 posOffset = new Vector2(0,0);
 		// Both right corners build the bar leftwards (-1) and all other corners build it
 		// rightwards (+1), so the bar grows away from its corner.
-		float xOffset = ((useWith & CornerTouch.Type.UpperRight) == CornerTouch.Type.UpperRight
+		float xDirection = ((useWith & CornerTouch.Type.UpperRight) == CornerTouch.Type.UpperRight
 			|| (useWith & CornerTouch.Type.LowerRight) == CornerTouch.Type.LowerRight) ? -1f : 1f;
 		
 		for(int i=0; i<scoreToWin; i++) {
@@ -88,7 +88,7 @@ public class VersusScoreUpdater : ScoreUpdater {
 			_scoreLines.Add(line);
 			// Lines are 20 units apart. For example, with 3 points to win they sit at x = 0, ±20
 			// and ±40.
-			posOffset.x += 20 * xOffset;
+			posOffset.x += 20 * xDirection;
 		}
 	}
 	
