@@ -110,9 +110,9 @@ public class AIBoss1 : AITemplate {
 
 		bool teleportFromDanger = IsOverDanger(Vector2.zero, 4.0f);
 		// 0.9 of the way from centre to edge counts as about to leave the arena.
-		bool isAtRankExit = StaticInstance<MaskContainer>.script.RatioToEdge(thisRigidbody.position) > 0.9f;
+		bool isNearArenaEdge = StaticInstance<MaskContainer>.script.RatioToEdge(thisRigidbody.position) > 0.9f;
 
-		if (teleportFromDanger || isAtRankExit) {
+		if (teleportFromDanger || isNearArenaEdge) {
 
 			// Only one escape teleport is ever made; afterwards the boss can fall off or into
 			// danger.
@@ -174,7 +174,6 @@ public class AIBoss1 : AITemplate {
 		// find all surface points
 
 		List<Vector2> allSurfacePositions = FindSurfacePositions();
-		int count = allSurfacePositions.Count;
 
 		// find min and max x pos
 

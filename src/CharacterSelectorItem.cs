@@ -71,22 +71,21 @@ public class CharacterSelectorItem : MonoBehaviour
     public void SetCorner(CornerTouch.Type corner, bool smooth = false)
     {
         _corner = corner;
-        RectTransform _rectTransform = GetComponent<RectTransform>();
+        RectTransform rectTransform = GetComponent<RectTransform>();
 
-        float screenWidth = (float)Screen.width / (float)Screen.height * 1080f;
-        float realWidth = screenWidth;
+        float screenWidth = (float)Screen.width / Screen.height * 1080f;
         
         float width;
         float height;
         
         if (corner == CornerTouch.Type.Left || corner == CornerTouch.Type.Right)
         {
-            width = realWidth / 2f;
+            width = screenWidth / 2f;
             height = 1080;
         }
         else
         {
-            width = realWidth / 2f;
+            width = screenWidth / 2f;
             height = 540;
         }
         
@@ -94,53 +93,53 @@ public class CharacterSelectorItem : MonoBehaviour
         float hHeight = height / 2f;
         
         Vector2 anchorPos = Vector2.zero;
-        Vector2 anPos = Vector2.zero;
+        Vector2 animateToPos = Vector2.zero;
         
         // The preview target sits 60 units in from the outer corner; Left and Right halves use
         // their lower corner.
         if (corner == CornerTouch.Type.UpperLeft)
         {
             anchorPos = new Vector2(- hWidth, + hHeight);
-            anPos = new Vector2(- hWidth + 60, + hHeight - 60);
+            animateToPos = new Vector2(- hWidth + 60, + hHeight - 60);
         }
         else if(corner == CornerTouch.Type.UpperRight)
         {
             anchorPos = new Vector2(+ hWidth, + hHeight);
-            anPos = new Vector2(+ hWidth - 60, + hHeight - 60);
+            animateToPos = new Vector2(+ hWidth - 60, + hHeight - 60);
         }
         else if(corner == CornerTouch.Type.LowerLeft)
         {
             anchorPos = new Vector2(- hWidth, - hHeight);
-            anPos = new Vector2(- hWidth + 60, - hHeight + 60);
+            animateToPos = new Vector2(- hWidth + 60, - hHeight + 60);
         }
         else if(corner == CornerTouch.Type.LowerRight)
         {
             anchorPos = new Vector2(+ hWidth, - hHeight);
-            anPos = new Vector2(+ hWidth - 60, - hHeight + 60);
+            animateToPos = new Vector2(+ hWidth - 60, - hHeight + 60);
         }
         else if(corner == CornerTouch.Type.Left)
         {
             anchorPos = new Vector2(- hWidth, 0);
-            anPos = new Vector2(- hWidth + 60, - hHeight + 60);
+            animateToPos = new Vector2(- hWidth + 60, - hHeight + 60);
         }
         else if(corner == CornerTouch.Type.Right)
         {
             anchorPos = new Vector2(hWidth, 0);
-            anPos = new Vector2(hWidth - 60, - hHeight + 60);
+            animateToPos = new Vector2(hWidth - 60, - hHeight + 60);
         }
         if (!smooth)
         {
-            _rectTransform.sizeDelta = new Vector2(width,height);
-            _rectTransform.anchoredPosition = anchorPos;
+            rectTransform.sizeDelta = new Vector2(width,height);
+            rectTransform.anchoredPosition = anchorPos;
         }
         else
         {
-            _rectTransform.DOSizeDelta(new Vector2(width, height), 1).SetEase(Ease.InOutQuart);
-            _rectTransform.DOAnchorPos(anchorPos, 1).SetEase(Ease.InOutQuart);
+            rectTransform.DOSizeDelta(new Vector2(width, height), 1).SetEase(Ease.InOutQuart);
+            rectTransform.DOAnchorPos(anchorPos, 1).SetEase(Ease.InOutQuart);
         }
 
         // Always snaps even when smooth, so the preview target is already at its end position.
-        _animateTo.anchoredPosition = anPos;
+        _animateTo.anchoredPosition = animateToPos;
     }
 
     void OnDown()

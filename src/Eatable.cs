@@ -68,7 +68,7 @@ public class Eatable : Recordable, IResetableEffect
 
     public override RecordableData RecordFrame()
     {
-        EatableRecordData data = GetFrameDataFromPool() as EatableRecordData;;
+        EatableRecordData data = GetFrameDataFromPool() as EatableRecordData;
         data.ratio = Ratio;
         return data;
     }

@@ -58,41 +58,39 @@ public class GetUpAgain : MonoBehaviour
         float rotation = Mathf.DeltaAngle(0, _rigidbody.rotation);
         // Torque opposes the tilt: with force 1, a tilt of 30 gives -30, clamped to
         // ±maxCorrectionForce.
-        float force2 = rotation *-this.force;
-		if(force2 > maxCorrectionForce)
+        float torque = rotation *-this.force;
+		if(torque > maxCorrectionForce)
 		{
-			force2 = maxCorrectionForce;
+			torque = maxCorrectionForce;
 		}
-		else if(force2 < -maxCorrectionForce)
+		else if(torque < -maxCorrectionForce)
 		{
-			force2 = -maxCorrectionForce;
+			torque = -maxCorrectionForce;
 		}
 
 		// Torque is added only while spin in that direction is below maxVelocity, which caps the
 		// correction speed.
-		if(force2 > 0)
+		if(torque > 0)
 		{
 			if(_rigidbody.angularVelocity < maxVelocity)
 			{
-				_rigidbody.AddTorque(force2);
+				_rigidbody.AddTorque(torque);
 			}
 		}
-		else if(force2 < 0)
+		else if(torque < 0)
 		{
 			if(_rigidbody.angularVelocity > -maxVelocity)
 			{
-				_rigidbody.AddTorque(force2);
+				_rigidbody.AddTorque(torque);
 			}
 		}
 	}
 
 	private bool IsGrounded()
 	{
-		Vector2 a = _rigidbody.position;
-		Vector2 b = Vector2.down;
 		// Grounded means a downward ray of length checkOffset hits a collider on the ground
 		// layers.
-		Collider2D collider = Physics2D.Raycast(a, b, checkOffset, _ground).collider;
+		Collider2D collider = Physics2D.Raycast(_rigidbody.position, Vector2.down, checkOffset, _ground).collider;
 		if(collider != null)
 		{
 			return true;

@@ -69,10 +69,9 @@ public class KaspersTrail : Pauseable
         float dist = Vector2.Distance(lastPoint, _lastAddPos);
         if (dist >= _precision)
         {
-            int pointsCount = _positions.Count;
             int maxCount = Mathf.FloorToInt(length / _precision);
             // At the cap, no point is added and the trail stops growing.
-            if (pointsCount >= maxCount)
+            if (count >= maxCount)
                 return;
             _lastAddPos = lastPoint;
             _positions.Add(_lastAddPos);
@@ -82,7 +81,6 @@ public class KaspersTrail : Pauseable
     private void ApplyGravity()
     {
         int count = _positions.Count;
-        Vector2 targetPoint = transform.position;
         Vector2 force = new Vector2();
         for (int i = 0; i < count; i++)
         {

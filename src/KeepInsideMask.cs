@@ -32,21 +32,19 @@ public class KeepInsideMask : MonoBehaviour {
 
     private Vector2 GetForce()
     {
-        float a = MaskContainer.script.transform.position.x;
-        float b = transform.position.x;
-        float c = a - b;
+        float distance = MaskContainer.script.transform.position.x - transform.position.x;
         // Force is twice the horizontal distance, clamped to ±300: 200 units away gives 300, and
         // 50 gives 100.
-        float d = c * 2;
-        if(d > 300)
+        float force = distance * 2;
+        if(force > 300)
         {
-            d = 300;
+            force = 300;
         }
         else
-        if(d < -300)
+        if(force < -300)
         {
-            d = -300;
+            force = -300;
         }
-        return new Vector2(d, 0);
+        return new Vector2(force, 0);
     }
 }

@@ -86,7 +86,6 @@ public class Leg : MonoBehaviour
         Vector2 start = Vector2.Lerp(transform.position, _foot.transform.position, 0.0f);
         Vector2 end = Vector2.Lerp(transform.position, _foot.transform.position, ratio);
 
-        int posCount = _lineRenderer.positionCount;
         for (int i = 0; i < _numberOfPoints; i++)
         {
             // Spreads the points evenly from 0 to 1. With 5 points they sit at 0, 0.25, 0.5, 0.75

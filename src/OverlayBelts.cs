@@ -86,16 +86,14 @@ public class OverlayBelts : Overlay {
 		_scrollRect.verticalNormalizedPosition = 0;
 
 		float fullHeight = _content.GetComponent<RectTransform>().sizeDelta.y;
-		float maskHeight = _content.parent.GetComponent<RectTransform>().sizeDelta.y;
 		_itemHeight = _itemPrefab.GetComponent<RectTransform>().sizeDelta.y;
 
 		// Scroll to active belt:
-		float thirdOfItem = _itemHeight * 0.5f;
-		float totalHeight = fullHeight;
+		float halfOfItem = _itemHeight * 0.5f;
 		float activeHeight = _itemHeight * _activeIndex;
 		// For example, with 10 items of 100 height and active index 4 the content is 1000 high, so
 		// (400-50)/1000 gives 0.35.
-		float ratio = (1f/totalHeight) * (activeHeight - thirdOfItem);
+		float ratio = (1f/fullHeight) * (activeHeight - halfOfItem);
 
 		if(ratio > 1) {
 			ratio = 1;
@@ -131,7 +129,6 @@ public class OverlayBelts : Overlay {
 	}
 
 	private void MarkPassedBelts() {
-		int count = _belts.Count;
 		for(int i=0;i<_activeIndex;i++) {
 			float height = i * _itemHeight;
 			// Belts are checked in order from the bottom and the check stops at the first one the

@@ -97,7 +97,7 @@ public class PushForce : MonoBehaviour
 				if(_hitEffectInstance==null)
 				{
 					// A single effect instance is reused and moved for every later hit.
-					_hitEffectInstance=Instantiate(_hitEffect, Vector2.zero, Quaternion.identity) as HitEffect;
+					_hitEffectInstance=Instantiate(_hitEffect, Vector2.zero, Quaternion.identity);
 					_hitEffectInstance.color=this.color;
 				}
 

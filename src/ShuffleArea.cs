@@ -56,9 +56,8 @@ public class ShuffleArea : StateControllerConnection {
 		_activeItem.Done -= OnItemDone;
 
 		_index ++;
-		int itemCount = _items.Count;
 		// Goes back to the start after the last item. The list must not be empty.
-		if(_index > itemCount - 1) {
+		if(_index > _items.Count - 1) {
 			_index = 0;
 		}
 

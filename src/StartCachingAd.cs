@@ -10,8 +10,7 @@ public class StartCachingAd : MonoBehaviour
         // Caches an interstitial on start, so one may be ready when AdStarter wants it.
         if (ShouldShowAd())
         {
-			ElsaRex.Ads.AdData ads = ElsaRex.Ads.Ads.native.interstitial;
-			ads.Cache();
+			ElsaRex.Ads.Ads.native.interstitial.Cache();
         }
     }
 
